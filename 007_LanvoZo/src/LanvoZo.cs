@@ -58,12 +58,12 @@ namespace LanvoZo
             try
             {
                 // Opening and closing the connection only probes that the database is reachable; a
-                // missing database surfaces as SqlException and stops before any export work
+                // missing database surfaces as a DbException and stops before any export work
                 // starts.
                 dbContext.Database.Connection.Open();
                 dbContext.Database.Connection.Close();
             }
-            catch (SqlException)
+            catch (System.Data.Common.DbException)
             {
                 MessageBox.Show("The database file is not available. Try creating database first.");
                 return;
@@ -116,7 +116,7 @@ namespace LanvoZo
                     dbContext.Database.Connection.Open();
                     dbContext.Database.Connection.Close();
                 }
-                catch (SqlException)
+                catch (System.Data.Common.DbException)
                 {
                     MessageBox.Show("The database file is not available. Try creating database first.");
                     return;
@@ -164,7 +164,7 @@ namespace LanvoZo
                     dbContext.Database.Connection.Open();
                     dbContext.Database.Connection.Close();
                 }
-                catch (SqlException)
+                catch (System.Data.Common.DbException)
                 {
                     MessageBox.Show("The database file is not available. Try creating database first.");
                     return;

@@ -55,7 +55,7 @@ namespace LanvoZo.Forms
                 dbContext.Database.Connection.Open();
                 dbContext.Database.Connection.Close();
             }
-            catch (System.Data.SqlClient.SqlException)
+            catch (System.Data.Common.DbException)
             {
                 System.Windows.Forms.MessageBox.Show("The database file is not available. Try creating database first.");
                 return;

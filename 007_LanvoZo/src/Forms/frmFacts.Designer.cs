@@ -311,7 +311,7 @@ namespace LanvoZo.Forms
             // colFactValue
             // 
             this.colFactValue.Caption = "Fact Value";
-            this.colFactValue.FieldName = "FactString";
+            this.colFactValue.FieldName = "FactValue";
             this.colFactValue.Name = "colFactValue";
             this.colFactValue.Visible = true;
             this.colFactValue.VisibleIndex = 3;

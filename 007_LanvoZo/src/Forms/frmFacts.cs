@@ -34,7 +34,7 @@ namespace LanvoZo.Forms
                 dbContext.Database.Connection.Open();
                 dbContext.Database.Connection.Close();
             }
-            catch (SqlException)
+            catch (System.Data.Common.DbException)
             {
                 //display a message
                 MessageBox.Show("The database file is not available. Try creating database first.");

@@ -52,7 +52,7 @@ namespace LanvoZo.Forms
 				this.dbContext.Database.Connection.Open();
 				this.dbContext.Database.Connection.Close();
 			}
-			catch (System.Data.SqlClient.SqlException)
+			catch (System.Data.Common.DbException)
 			{
 				MessageBox.Show("The database file is not available. Try creating database first.");
 				// Leaves the form with no data and no lookup lists bound, so the grid shows empty.

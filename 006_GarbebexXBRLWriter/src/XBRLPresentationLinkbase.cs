@@ -71,7 +71,6 @@ namespace Garbebex.XBRLWriter
 {
   using System;
   
-  [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.TextTemplating", "16.0.0.0")]
   public partial class XBRLPresentationLinkbase : XBRLPresentationLinkbaseBase
   {
 private string toString;

@@ -188,7 +188,7 @@ namespace Garbebex.Business
                     string roleSpecified = a.Role == null ? string.Empty : a.Role.RoleURI;
                     if(skipLocators)
                     {
-                        Arc arc = new Arc(ArcType.link.ToString(),
+                        Arc arc = new Arc(ArcType.presentationArc.ToString(),
                             parentLocator, childLocator, a.AssociationArcrole.Arcrole, 
                             a.Sequence.ToString(), roleSpecified, null);
                         List<Arc> linkArcs = new List<Arc>();
@@ -201,7 +201,7 @@ namespace Garbebex.Business
                     }
                     else
                     {
-                        Arc arc = new Arc(ArcType.link.ToString(),
+                        Arc arc = new Arc(ArcType.presentationArc.ToString(),
                             parentLocator, childLocator, a.AssociationArcrole.Arcrole,
                             a.Sequence.ToString(), roleSpecified, null);
                         arcs.Add(arc);
@@ -246,7 +246,7 @@ namespace Garbebex.Business
                     // Arcs with no CalculationPolarity1 get an empty polarity string instead of
                     // null.
                     string polarityValue = a.CalculationPolarity1 == null? string.Empty : a.CalculationPolarity1.Description;
-                    Arc arc = new Arc(ArcType.calculation.ToString(),
+                    Arc arc = new Arc(ArcType.calculationArc.ToString(),
                         parentLocator, childLocator, a.AssociationArcrole.Arcrole,
                         a.Sequence.ToString(), null, polarityValue);
                     arcs.Add(arc);
@@ -310,7 +310,7 @@ namespace Garbebex.Business
 
                     if(skipLocators)
                     {
-                        Arc arc = new Arc(ArcType.arc.ToString(),
+                        Arc arc = new Arc(ArcType.definitionArc.ToString(),
                             parentLocator, childLocator, a.AssociationArcrole.Arcrole,
                             a.Sequence.ToString(), null, null);
                         linkArcs.Add(arc);
@@ -323,7 +323,7 @@ namespace Garbebex.Business
                     }
                     else
                     {
-                        Arc arc = new Arc(ArcType.arc.ToString(),
+                        Arc arc = new Arc(ArcType.definitionArc.ToString(),
                             parentLocator, childLocator, a.AssociationArcrole.Arcrole,
                             a.Sequence.ToString(), null, null);
                         arcs.Add(arc);

@@ -13,10 +13,10 @@ namespace LanvoZo.Forms
 	using Garbebex.Utilities;
 	using System.ComponentModel;
 	using System.Data.Entity;
-	using LanvoZo;
+	using global::LanvoZo;
 	using System.Collections.Generic;
 	using Garbebex.WinControls.Data;
-	using LanvoZo.Forms;
+	using global::LanvoZo.Forms;
 	using DevExpress.Utils;
 	using Garbebex.WinControls.Common;
 	using DevExpress.XtraEditors.Controls;

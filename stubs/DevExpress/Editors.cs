@@ -53,15 +53,12 @@ namespace DevExpress.XtraVerticalGrid.Rows
 
 namespace DevExpress.XtraEditors
 {
-    using DevExpress.XtraEditors.Repository;
-
     public class XtraForm : Form { }
 
     /// <summary>The editor a lookup's EditValueChanged is raised with; a handler may change EditValue (null refuses the choice).</summary>
     public class LookUpEdit
     {
         public object EditValue { get; set; }
-        public RepositoryItemLookUpEditBase Properties { get; set; }
     }
 }
 
@@ -73,15 +70,13 @@ namespace DevExpress.XtraEditors.Controls
 
     public class EditorButton
     {
-        public EditorButton(ButtonPredefines kind) { Kind = kind; }
-        public ButtonPredefines Kind { get; set; }
+        public EditorButton(ButtonPredefines kind) { }
     }
 
+    /// <summary>A popup column; the grid's lookups list DisplayMember alone.</summary>
     public class LookUpColumnInfo
     {
-        public LookUpColumnInfo(string fieldName, string caption) { FieldName = fieldName; Caption = caption; }
-        public string FieldName { get; set; }
-        public string Caption { get; set; }
+        public LookUpColumnInfo(string fieldName, string caption) { }
     }
 
     public delegate void CustomDisplayTextEventHandler(object sender, CustomDisplayTextEventArgs e);
@@ -169,7 +164,7 @@ namespace DevExpress.XtraEditors.Repository
         internal object RaiseEditValueChanged(object value)
         {
             if (EditValueChanged == null) return value;
-            var edit = new LookUpEdit { EditValue = value, Properties = this };
+            var edit = new LookUpEdit { EditValue = value };
             EditValueChanged(edit, EventArgs.Empty);
             return edit.EditValue;
         }

@@ -175,8 +175,11 @@ namespace DevExpress.XtraGrid.Views.Grid
         public void AddNewRow()
         {
             object row = ((IBindingList)list).AddNew();
-            var addNew = list as ICancelAddNew;
-            if (addNew != null) addNew.EndNew(list.IndexOf(row));
+            // The new row is committed in the list itself: Mono's BindingSource does not pass EndNew on.
+            var source = list as BindingSource;
+            IList inner = source != null ? source.List : list;
+            var addNew = inner as ICancelAddNew;
+            if (addNew != null) addNew.EndNew(inner.IndexOf(row));
             FocusedRowHandle = list.IndexOf(row);
         }
 
@@ -313,6 +316,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
                 gridColumn.HeaderText = string.IsNullOrEmpty(column.Caption) ? column.FieldName : column.Caption;
                 gridColumn.Tag = column;
+                gridColumn.SortMode = DataGridViewColumnSortMode.NotSortable;
                 if (column.Width > 0) gridColumn.Width = column.Width;
                 column.OptionsColumn.Changed = () => gridColumn.ReadOnly = column.IsUnbound || !column.OptionsColumn.AllowEdit;
                 column.OptionsColumn.Changed();

@@ -107,7 +107,7 @@ namespace Garbebex.XBRLWriter {
 	}
 	
 	/// <summary>
-	/// A fact: the element is the concept's QName; unitRef and decimals only when given.
+	/// A fact: the element is the concept's QName; id, unitRef and decimals only when given.
 	/// </summary>
 	[GeneratedCode("Microsoft.VisualStudio.TextTemplating", "16.0.0.0")]
 	public class Fact : FactBase {
@@ -129,9 +129,12 @@ namespace Garbebex.XBRLWriter {
 		public virtual string TransformText() {
 			this.Write("<");
 			this.Write(this.ToStringHelper.ToStringWithCulture(this.name));
-			this.Write(" id='");
-			this.Write(this.ToStringHelper.ToStringWithCulture(Escape(this.id)));
-			this.Write("' contextRef='");
+			if (!string.IsNullOrEmpty(this.id)) {
+				this.Write(" id='");
+				this.Write(this.ToStringHelper.ToStringWithCulture(Escape(this.id)));
+				this.Write("'");
+			}
+			this.Write(" contextRef='");
 			this.Write(this.ToStringHelper.ToStringWithCulture(Escape(this.contextRef)));
 			this.Write("'");
 			if (!string.IsNullOrEmpty(this.unitRef)) {

@@ -29,7 +29,7 @@ namespace Garbebex.Tests
             var units = new List<Unit> { new Unit("EUR", (long)UnitType.SingleMeasure, "iso4217:EUR", null),
                 new Unit("EURPerShare", (long)UnitType.DivideMeasure, "iso4217:EUR", "xbrli:shares") };
             var facts = new List<Fact> { new Fact("t:Cash", "f1", "I2020", "EUR", "INF", "100"),
-                new Fact("t:Note", "f2", "D2020", "", null, "A & <B>") };
+                new Fact("t:Note", "", "D2020", "", null, "A & <B>") };
             var refs = new List<LinkbaseRef> { new LinkbaseRef("ConsistencyRules-formula.xml", "Consistency rules", null) };
 
             var doc = XDocument.Parse(new XBRLInstance("t", Ns, "t.xsd", refs, contexts, units, facts).ToString());
@@ -60,11 +60,13 @@ namespace Garbebex.Tests
             var divide = u[1].Element(I + "divide");
             Assert.Equal("iso4217:EUR", divide.Element(I + "unitNumerator").Element(I + "measure").Value);
             Assert.Equal("xbrli:shares", divide.Element(I + "unitDenominator").Element(I + "measure").Value);
+            Assert.Equal(I, divide.GetNamespaceOfPrefix("xbrli"));
 
             var cash = doc.Root.Element(T + "Cash");
             Assert.Equal(new[] { "f1", "I2020", "EUR", "INF", "100" },
                 new[] { A(cash, "id"), A(cash, "contextRef"), A(cash, "unitRef"), A(cash, "decimals"), cash.Value });
             var note = doc.Root.Element(T + "Note");
+            Assert.Null(note.Attribute("id"));
             Assert.Null(note.Attribute("unitRef"));
             Assert.Null(note.Attribute("decimals"));
             Assert.Equal("A & <B>", note.Value);

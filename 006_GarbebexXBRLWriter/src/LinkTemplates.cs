@@ -70,9 +70,15 @@ namespace Garbebex.XBRLWriter {
 			this.Write(this.ToStringHelper.ToStringWithCulture(Escape(this.from)));
 			this.Write("' xlink:to='");
 			this.Write(this.ToStringHelper.ToStringWithCulture(Escape(this.to)));
-			this.Write("' order='");
-			this.Write(this.ToStringHelper.ToStringWithCulture(Escape(this.order)));
 			this.Write("'");
+			if (!string.IsNullOrEmpty(this.order)) {
+				this.Write(" order='");
+				this.Write(this.ToStringHelper.ToStringWithCulture(Escape(this.order)));
+				this.Write("'");
+			}
+			if (this.arcrole == "http://xbrl.org/int/dim/arcrole/all" || this.arcrole == "http://xbrl.org/int/dim/arcrole/notAll") {
+				this.Write(" xbrldt:contextElement='segment'");
+			}
 			if (!string.IsNullOrEmpty(this.preferredLabel)) {
 				this.Write(" preferredLabel='");
 				this.Write(this.ToStringHelper.ToStringWithCulture(Escape(this.preferredLabel)));

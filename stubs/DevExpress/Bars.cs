@@ -20,8 +20,6 @@ namespace DevExpress.XtraBars
 
     public class ItemClickEventArgs : EventArgs
     {
-        public ItemClickEventArgs(BarItem item) { Item = item; }
-        public BarItem Item { get; private set; }
     }
 
     public class LinkPersistInfo
@@ -42,7 +40,7 @@ namespace DevExpress.XtraBars
         /// <summary>Clicks the item as a user does.</summary>
         public void PerformClick()
         {
-            if (ItemClick != null) ItemClick(this, new ItemClickEventArgs(this));
+            if (ItemClick != null) ItemClick(this, new ItemClickEventArgs());
         }
     }
 

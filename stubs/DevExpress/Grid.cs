@@ -227,26 +227,25 @@ namespace DevExpress.XtraGrid.Views.Grid
 
     public class MasterRowEventArgs : EventArgs
     {
-        public MasterRowEventArgs(int rowHandle, int relationIndex) { RowHandle = rowHandle; RelationIndex = relationIndex; }
+        public MasterRowEventArgs(int rowHandle) { RowHandle = rowHandle; }
         public int RowHandle { get; private set; }
-        public int RelationIndex { get; private set; }
     }
 
     public class MasterRowGetRelationCountEventArgs : MasterRowEventArgs
     {
-        public MasterRowGetRelationCountEventArgs(int rowHandle) : base(rowHandle, -1) { }
+        public MasterRowGetRelationCountEventArgs(int rowHandle) : base(rowHandle) { }
         public int RelationCount { get; set; }
     }
 
     public class MasterRowEmptyEventArgs : MasterRowEventArgs
     {
-        public MasterRowEmptyEventArgs(int rowHandle, int relationIndex) : base(rowHandle, relationIndex) { }
+        public MasterRowEmptyEventArgs(int rowHandle) : base(rowHandle) { }
         public bool IsEmpty { get; set; }
     }
 
     public class MasterRowGetRelationNameEventArgs : MasterRowEventArgs
     {
-        public MasterRowGetRelationNameEventArgs(int rowHandle, int relationIndex) : base(rowHandle, relationIndex) { }
+        public MasterRowGetRelationNameEventArgs(int rowHandle) : base(rowHandle) { }
         public string RelationName { get; set; }
     }
 
@@ -254,7 +253,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
     public class MasterRowGetChildListEventArgs : MasterRowEventArgs
     {
-        public MasterRowGetChildListEventArgs(int rowHandle, int relationIndex) : base(rowHandle, relationIndex) { }
+        public MasterRowGetChildListEventArgs(int rowHandle) : base(rowHandle) { }
         public IList ChildList { get; set; }
     }
 }

@@ -274,13 +274,13 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (MasterRowGetRelationCount != null) MasterRowGetRelationCount(this, count);
             for (int i = 0; i < count.RelationCount; i++)
             {
-                var empty = new MasterRowEmptyEventArgs(rowHandle, i);
+                var empty = new MasterRowEmptyEventArgs(rowHandle);
                 if (MasterRowEmpty != null) MasterRowEmpty(this, empty);
                 if (empty.IsEmpty) continue;
-                var name = new MasterRowGetRelationNameEventArgs(rowHandle, i);
+                var name = new MasterRowGetRelationNameEventArgs(rowHandle);
                 if (MasterRowGetRelationName != null) MasterRowGetRelationName(this, name);
                 if (name.RelationName != relationName) continue;
-                var child = new MasterRowGetChildListEventArgs(rowHandle, i);
+                var child = new MasterRowGetChildListEventArgs(rowHandle);
                 if (MasterRowGetChildList != null) MasterRowGetChildList(this, child);
                 return child.ChildList;
             }

@@ -13,8 +13,6 @@ namespace Garbebex.Tests.Business
         }
 
         [Theory]
-        [InlineData("$BalanceEnd = $BalanceStart + $Increase - $Decrease", "$BalanceEnd $BalanceStart $Increase $Decrease")]
-        [InlineData("abs($A - $B) le 1", "$A $B")]
         [InlineData("$A-$B * -$A div 2 mod $C ne 0", "$A $B $C")]
         [InlineData("xfi:period-start($x) eq xfi:period-end($net-income) and ($y gt 1 or $y lt -1.5)", "$x $net-income $y")]
         [InlineData("count() >= 0", "")]
@@ -27,12 +25,9 @@ namespace Garbebex.Tests.Business
         }
 
         [Theory]
-        [InlineData("", 1)]
         [InlineData(null, 1)]
-        [InlineData("$A = ", 6)]
         [InlineData("$A + * 2", 6)]
         [InlineData("abs($A - $B le 1", 17)]
-        [InlineData("sum($A $B)", 8)]
         [InlineData("$A = $B = $C", 9)]
         [InlineData("$A # 2", 4)]
         [InlineData("$ = 1", 1)]

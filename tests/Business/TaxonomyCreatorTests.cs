@@ -41,7 +41,7 @@ namespace Garbebex.Tests.Business
                 eps.DataType = 10; eps.PeriodType = 2;
                 Structure balance = db.Structures.Add(new Structure { Identifier = "BalanceSheet", Title = "Balance sheet", Sequence = 1 });
                 Structure cashFlow = db.Structures.Add(new Structure { Identifier = "CashFlow", Title = "Cash flow", Sequence = 2 });
-                Action<long, Structure, Term, Term, long, long?, long?, int> link = (type, s, parent, child, arcrole, labelRole, polarity, sequence) =>
+                Action<long, Structure, Term, Term, long, long?, long?, int?> link = (type, s, parent, child, arcrole, labelRole, polarity, sequence) =>
                     db.Associations.Add(new Association { StructureType = type, Structure = s, Term = parent, Term1 = child, AssociationRole = arcrole,
                         PreferredLabelRole = labelRole, CalculationPolarity = polarity, Sequence = sequence });
                 link(1, balance, assets, cash, 1, null, null, 1);
@@ -52,6 +52,7 @@ namespace Garbebex.Tests.Business
                 link(3, cashFlow, table, axis, 5, null, null, 1);
                 link(3, cashFlow, axis, retail, 6, null, null, 2);
                 link(3, cashFlow, axis, retail, 9, null, null, 3);
+                link(3, cashFlow, cash, table, 3, null, null, null);
                 db.Labels.Add(new Label { Term1 = cash, Language = 1, LabelRole = 1, Label1 = "Cash and cash equivalents" });
                 db.Labels.Add(new Label { Term1 = cash, Language = 3, LabelRole = 1, Label1 = "Liquide middelen" });
                 db.Labels.Add(new Label { Term1 = cash, Language = 3, LabelRole = 2, Label1 = "Liquide middelen begin" });
@@ -134,8 +135,11 @@ namespace Garbebex.Tests.Business
             Assert.Equal(new[] { "BalanceSheet|loc_Assets|loc_Cash|summation-item|1||1", "BalanceSheet|loc_Assets|loc_Receivables|summation-item|2||-1" },
                 Arcs(files["gbx-cal.xml"], "calculationArc"));
             XDocument definition = files["gbx-def.xml"];
-            Assert.Equal(new[] { "CashFlow|loc_CashTable|loc_SegmentAxis|hypercube-dimension|1||", "CashFlow|loc_SegmentAxis|loc_RetailMember|dimension-domain|2||",
+            Assert.Equal(new[] { "CashFlow|loc_Cash|loc_CashTable|all|||", "CashFlow|loc_CashTable|loc_SegmentAxis|hypercube-dimension|1||", "CashFlow|loc_SegmentAxis|loc_RetailMember|dimension-domain|2||",
                 "CashFlow|loc_SegmentAxis|loc_RetailMember|dimension-default|3||" }, Arcs(definition, "definitionArc"));
+            XElement all = All(definition, "definitionArc").Single(e => e.Attributes().Any(a => a.Value == "http://xbrl.org/int/dim/arcrole/all"));
+            Assert.Null(all.Attribute("order"));
+            Assert.Equal("segment", (string)all.Attribute(XName.Get("contextElement", "http://xbrl.org/2005/xbrldt")));
             Assert.Equal(2, All(definition, "definitionLink").Count());
             Assert.Contains("gbx.xsd#gbx_RetailMember|loc_RetailMember", Rows(definition, "loc", "href", "label"));
 

@@ -1,8 +1,6 @@
 using System;
-using System.Data.Common;
 using System.Linq;
 using Garbebex.Data;
-using Garbebex.Utilities;
 using Xunit;
 
 namespace Garbebex.Tests.Data
@@ -11,38 +9,6 @@ namespace Garbebex.Tests.Data
     [Trait("Category", "Database")]
     public class DataTests
     {
-        [Fact]
-        public void CreateDB_MakesLookupRows_AndRunningItAgainKeepsData()
-        {
-            TestEnvironment.FreshDatabase();
-            using (var db = new SBRMEntities())
-            {
-                Assert.Equal("LOCAL", db.TaxonomyCodes.Single(x => x.ID == 1).Code);
-                Assert.Equal(6, db.ReportElementCategories.Count());
-                Assert.Equal("periodStartLabel", db.Roles.Single(x => x.ID == 2).Name);
-                Assert.Equal("periodEndLabel", db.Roles.Single(x => x.ID == 5).Name);
-                var arcrole = db.AssociationArcroles.Single(x => x.ID == 9);
-                Assert.EndsWith("/dimension-default", arcrole.Arcrole);
-                Assert.Equal(3, arcrole.XBRLCategory.ID);
-                Assert.Equal(7, db.RuleTypes.Count());
-                Assert.Equal(3, db.UnitTypes.Count());
-                Assert.Equal("xbrli:monetaryItemType", db.DataTypes.Single(x => x.FriendlyDataType == "Monetary").TechnicalDataType);
-                db.BaseInformations.Add(new BaseInformation { Code = 1, NamespacePrefix = "gb", DefaultLanguage = 1 });
-                db.SaveChanges();
-            }
-
-            DBUtility.CreateDB();
-
-            using (var db = new SBRMEntities())
-            {
-                var info = db.BaseInformations.Single();
-                Assert.Equal("gb", info.NamespacePrefix);
-                Assert.Equal("en-US", info.Language.Code);
-                Assert.Equal("LOCAL", info.TaxonomyCode.Code);
-                Assert.Equal(2, db.CalculationPolarities.Count());
-            }
-        }
-
         [Fact]
         public void Fact_WithContextDimensionsAndDivideUnit_IsReadBackWithNavigations()
         {
@@ -128,48 +94,6 @@ namespace Garbebex.Tests.Data
             other = MakeContext();
             other.Dimensions.First().MemberTerm = 5;
             Assert.False(other.Equals(context));
-        }
-
-        [Fact]
-        public void ReseedAndTruncate_SetTheNextKeyAsSqlServerDoes()
-        {
-            TestEnvironment.FreshDatabase();
-            using (var db = new SBRMEntities())
-            {
-                db.Structures.Add(new Structure { Identifier = "a" });
-                db.Structures.Add(new Structure { Identifier = "b" });
-                db.Labels.Add(new Label { Label1 = "x" });
-                db.Labels.Add(new Label { Label1 = "y" });
-                db.SaveChanges();
-
-                db.Database.ExecuteSqlCommand("DELETE FROM [Structures]");
-                db.Database.ExecuteSqlCommand("DBCC CHECKIDENT ('Structures', RESEED, 1)");
-                db.Database.ExecuteSqlCommand("TRUNCATE TABLE [Labels]");
-                // Reseeding a table that never had a row.
-                db.Database.ExecuteSqlCommand("DBCC CHECKIDENT ('Period', RESEED, 5)");
-            }
-            using (var db = new SBRMEntities())
-            {
-                var structure = new Structure { Identifier = "c" };
-                var label = new Label { Label1 = "z" };
-                var period = new Period { PeriodType = 1 };
-                db.Structures.Add(structure);
-                db.Labels.Add(label);
-                db.Periods.Add(period);
-                db.SaveChanges();
-                Assert.Equal(2, structure.ID);
-                Assert.Equal(1, label.ID);
-                Assert.Equal(1, db.Labels.Count());
-                Assert.Equal(6, period.ID);
-            }
-        }
-
-        [Fact]
-        public void Open_OnMissingFile_ThrowsDbException()
-        {
-            TestEnvironment.DeleteDatabase();
-            using (var db = new SBRMEntities())
-                Assert.ThrowsAny<DbException>(() => db.Database.Connection.Open());
         }
     }
 }

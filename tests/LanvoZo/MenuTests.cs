@@ -23,18 +23,29 @@ namespace Garbebex.Tests.LanvoZo
         }
 
         [Fact]
-        public void CreateNewDB_ReportsSuccess_AndMakesTheLookupRows()
+        public void CreateNewDB_ReportsSuccess_MakesTheLookupRows_AndRunAgainKeepsTheData()
         {
             TestEnvironment.DeleteDatabase();
             using (var main = Ui.Start())
             {
                 Assert.Equal(new[] { "Database created successfully." }, Ui.Answer(() => Ui.Click(main, "Tools/Create New DB")));
+                using (var db = new SBRMEntities())
+                {
+                    Assert.Equal("LOCAL", db.TaxonomyCodes.Single(x => x.ID == 1).Code);
+                    Assert.Equal("Concept", db.ReportElementCategories.Single(x => x.ID == 6).Value);
+                    Assert.Equal(7, db.RuleTypes.Count());
+                    db.BaseInformations.Add(new BaseInformation { Code = 1, NamespacePrefix = "gb", DefaultLanguage = 1 });
+                    db.SaveChanges();
+                }
+
+                Assert.Equal(new[] { "Database created successfully." }, Ui.Answer(() => Ui.Click(main, "Tools/Create New DB")));
             }
 
             using (var db = new SBRMEntities())
             {
-                Assert.Equal("LOCAL", db.TaxonomyCodes.Single(x => x.ID == 1).Code);
-                Assert.Equal("Concept", db.ReportElementCategories.Single(x => x.ID == 6).Value);
+                var info = db.BaseInformations.Single();
+                Assert.Equal("gb", info.NamespacePrefix);
+                Assert.Equal("en-US", info.Language.Code);
                 Assert.Equal(7, db.RuleTypes.Count());
             }
         }

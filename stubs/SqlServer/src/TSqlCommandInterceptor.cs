@@ -22,8 +22,10 @@ namespace Stubs.SqlServer
             Match match = reseed.Match(command.CommandText);
             if (match.Success)
             {
-                // After a reseed to n the next key is n + 1, whether or not the table had keys yet.
-                command.CommandText = "DELETE FROM sqlite_sequence WHERE name = @name; INSERT INTO sqlite_sequence (name, seq) VALUES (@name, @seed)";
+                // As SQL Server: the next key is n + 1, or n itself for a table that has had no
+                // row since it was created or truncated (no sqlite_sequence row yet).
+                command.CommandText = "UPDATE sqlite_sequence SET seq = @seed WHERE name = @name; "
+                    + "INSERT INTO sqlite_sequence (name, seq) SELECT @name, @seed - 1 WHERE NOT EXISTS (SELECT 1 FROM sqlite_sequence WHERE name = @name)";
                 AddParameter(command, "@name", match.Groups[1].Value);
                 AddParameter(command, "@seed", long.Parse(match.Groups[2].Value));
                 return;

@@ -3,7 +3,8 @@
 // The MainMenu bar becomes a MenuStrip on the manager's Form: each BarSubItem a menu built from its LinksPersistInfo
 // (a begin-group link gets a separator before it), each item showing its Caption; clicking an item, or calling
 // BarItem.PerformClick(), raises its ItemClick. Other bars, dock controls and layout settings do nothing.
-// The tabbed MDI manager gives each MDI child of MdiParent a tab that activates it.
+// The tabbed MDI manager gives each MDI child of MdiParent a tab that activates it, and the tab strip a close
+// button (x) that closes the active child.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -128,12 +129,21 @@ namespace DevExpress.XtraTabbedMdi
 {
     public class XtraTabbedMdiManager : Component, ISupportInitialize
     {
-        readonly TabControl tabs = new TabControl { Dock = DockStyle.Top, Height = 24, Visible = false };
+        readonly Panel strip = new Panel { Dock = DockStyle.Top, Height = 24, Visible = false };
+        readonly TabControl tabs = new TabControl { Dock = DockStyle.Fill };
+        readonly Button close = new Button { Dock = DockStyle.Right, Width = 24, Text = "\u00D7", Name = "closeButton" };
         Form mdiParent;
 
         public XtraTabbedMdiManager(IContainer container)
         {
             container.Add(this);
+            strip.Controls.Add(tabs);
+            strip.Controls.Add(close);
+            // The tab header's close button closes the active screen.
+            close.Click += (s, e) =>
+            {
+                if (mdiParent.ActiveMdiChild != null) mdiParent.ActiveMdiChild.Close();
+            };
             tabs.SelectedIndexChanged += (s, e) =>
             {
                 var child = tabs.SelectedTab == null ? null : (Form)tabs.SelectedTab.Tag;
@@ -147,7 +157,7 @@ namespace DevExpress.XtraTabbedMdi
             set
             {
                 mdiParent = value;
-                mdiParent.Controls.Add(tabs);
+                mdiParent.Controls.Add(strip);
                 mdiParent.MdiChildActivate += (s, e) => Sync();
             }
         }
@@ -168,11 +178,11 @@ namespace DevExpress.XtraTabbedMdi
                 child.FormClosed += (s, e) =>
                 {
                     tabs.TabPages.Remove(page);
-                    tabs.Visible = tabs.TabPages.Count > 0;
+                    strip.Visible = tabs.TabPages.Count > 0;
                 };
             }
 
-            tabs.Visible = tabs.TabPages.Count > 0;
+            strip.Visible = tabs.TabPages.Count > 0;
             var active = tabs.TabPages.Cast<TabPage>().FirstOrDefault(p => p.Tag == mdiParent.ActiveMdiChild);
             if (active != null && tabs.SelectedTab != active) tabs.SelectedTab = active;
         }

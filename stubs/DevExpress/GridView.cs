@@ -150,7 +150,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (grid != null) grid.Invalidate();
         }
 
-        static bool TryConvert(object value, Type type, out object result)
+        bool TryConvert(object value, Type type, out object result)
         {
             result = value;
             Type target = Nullable.GetUnderlyingType(type) ?? type;
@@ -166,7 +166,8 @@ namespace DevExpress.XtraGrid.Views.Grid
                 result = Convert.ChangeType(value, target, CultureInfo.CurrentCulture);
                 return true;
             }
-            catch (Exception ex) when (ex is FormatException || ex is InvalidCastException || ex is OverflowException)
+            // A typed value that does not convert goes on to the grid's DataError; a pasted one is left out.
+            catch (Exception ex) when (!pushing && (ex is FormatException || ex is InvalidCastException || ex is OverflowException))
             {
                 return false;
             }
@@ -327,7 +328,18 @@ namespace DevExpress.XtraGrid.Views.Grid
             grid.CellValuePushed += OnCellValuePushed;
             grid.CurrentCellChanged += OnCurrentCellChanged;
             grid.SelectionChanged += (s, e) => selection = grid.SelectedCells.Cast<DataGridViewCell>().Select(c => c.RowIndex).Where(r => r < RowCount).Distinct().ToList();
-            grid.DataError += (s, e) => e.ThrowException = false;
+            grid.DataError += (s, e) =>
+            {
+                // As DevExpress: the refused value's message, and the editor stays open for correction (Esc reverts).
+                e.ThrowException = false;
+                if (e.Exception != null) MessageBox.Show(grid, (e.Exception.InnerException ?? e.Exception).Message);
+            };
+            grid.EditingControlShowing += (s, e) =>
+            {
+                // As a DevExpress lookup: the drop-down list is as wide as its widest item.
+                var box = e.Control as ComboBox;
+                if (box != null) box.DropDownWidth = Math.Max(box.Width, box.Items.Cast<object>().Max(i => TextRenderer.MeasureText(box.GetItemText(i), box.Font).Width) + SystemInformation.VerticalScrollBarWidth);
+            };
             grid.Enter += (s, e) => GridControl.FocusedView = this;
             grid.Leave += (s, e) =>
             {
@@ -438,6 +450,14 @@ namespace DevExpress.XtraGrid.Views.Grid
         class Grid : DataGridView
         {
             internal Func<bool> Paste;
+
+            /// <summary>Esc ends the edit; Mono then leaves the focus nowhere and the keys typed next would be lost.</summary>
+            protected override bool ProcessDialogKey(Keys keyData)
+            {
+                bool processed = base.ProcessDialogKey(keyData);
+                if (keyData == Keys.Escape && !Focused) Focus();
+                return processed;
+            }
 
             protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
             {

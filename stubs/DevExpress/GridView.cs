@@ -4,16 +4,16 @@
 // Caption or FieldName; lookup columns show their editor's text and store its ValueMember; with AllowAddRows and
 // NewItemRowPosition.Bottom an empty new-item row at the bottom adds a row when typed into. Every edit goes through
 // the public members below, so the screens' tests drive the view as a user does:
-//   FocusedRowHandle = h    moves the focus as a click on row h does: an edited row left (in this view or its detail
-//                           view) raises RowUpdated, then FocusedRowChanged; a master view then shows (or, when h
-//                           was focused already, shows afresh) row h's detail rows in its detail view.
+//   FocusedRowHandle = h    moves the focus to row h and selects it alone, as a click on it does: an edited row left
+//                           (in this view or its detail view) raises RowUpdated, then FocusedRowChanged; a master view
+//                           then shows (or, when h was focused already, shows afresh) row h's detail rows in its
+//                           detail view.
 //   SetRowCellValue(h,c,v)  sets a cell as the user choosing or typing v: a lookup editor's EditValueChanged (whose
 //                           handler may change the LookUpEdit's EditValue), CellValueChanging, the write through the
 //                           FieldName path (resolved after CellValueChanging), CellValueChanged; RowUpdated follows
 //                           when the row is left. Columns with AllowEdit = false are written too, as in DevExpress.
 //   AddNewRow()             as typing into the new-item row: adds a row through the list's AddNew() and focuses it.
 //   UpdateCurrentRow()      ends the row's edit as leaving the grid does (RowUpdated with the edited row).
-//   SelectRow(h)            adds row h to the selection; moving the focus selects the focused row alone.
 //   DeleteSelectedRows()    removes the selected rows from the list, raising RowDeleted with each.
 //   PasteFromClipboard()    Ctrl+V: in Append mode, each tab-separated line raises ClipboardRowPasting and is added as
 //                           a new row (a lookup column's text becomes its ValueMember), then committed (RowUpdated).
@@ -190,12 +190,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (row == null) return;
             edited = null;
             if (RowUpdated != null) RowUpdated(this, new RowObjectEventArgs(row));
-        }
-
-        public void SelectRow(int rowHandle)
-        {
-            if (!selection.Contains(rowHandle)) selection.Add(rowHandle);
-            if (grid != null && rowHandle >= 0 && rowHandle < grid.RowCount) grid.Rows[rowHandle].Selected = true;
         }
 
         public void DeleteSelectedRows()

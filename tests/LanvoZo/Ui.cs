@@ -84,8 +84,8 @@ namespace Garbebex.Tests.LanvoZo
 
         public static void Delete(GridView view, int row)
         {
+            // Focusing a row selects it alone.
             view.FocusedRowHandle = row;
-            view.SelectRow(row);
             view.DeleteSelectedRows();
         }
 

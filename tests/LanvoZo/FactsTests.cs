@@ -40,6 +40,10 @@ namespace Garbebex.Tests.LanvoZo
                 // A saved fact's period edited: its own copy of the shared context, then the saved context equal to it.
                 Ui.Edit(view, 1, "Context.CalendarPeriodAspect", "2024-01-01/2024-12-31");
                 view.UpdateCurrentRow();
+
+                // A second Facts screen, opened over the saved facts, takes a new one too.
+                Ui.AddRow(Ui.View(Ui.Open(main, "Edit/Facts")), "Context.ReportingEntityAspect", Entity, "Context.CalendarPeriodAspect", "2024-12-31", "Concept", terms[0].ID,
+                    "FactValue", "900", "Unit.UnitString", "iso4217:EUR", "Rounding", "0", "Sequence", 4);
             }
 
             using (var db = new SBRMEntities())
@@ -49,6 +53,7 @@ namespace Garbebex.Tests.LanvoZo
                     Entity + " 2024-12-31 gbx:Assets 1000 iso4217:EUR 0 1",
                     Entity + " 2024-01-01/2024-12-31 gbx:Cash 400 iso4217:EUR 0 2",
                     Entity + " 2024-01-01/2024-12-31 gbx:Cash 1.5 iso4217:EUR/xbrli:shares 2 3",
+                    Entity + " 2024-12-31 gbx:Assets 900 iso4217:EUR 0 4",
                 }, db.Facts.OrderBy(x => x.ID).ToList().Select(Describe));
                 Assert.Equal(new[] { 2, 2, 2 }, new[] { db.Contexts.Count(), db.Periods.Count(), db.Units.Count() });
             }

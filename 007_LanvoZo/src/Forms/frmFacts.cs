@@ -218,7 +218,7 @@ namespace LanvoZo.Forms
             context.Dimensions = new List<Dimension>();
             Unit unit = new Unit();
 
-            Fact fact = new Fact();
+            Fact fact = dbContext.Facts.Create();
             fact.Context = context;
             fact.Unit = unit;
             e.NewObject = fact;

@@ -138,21 +138,21 @@ namespace Garbebex.Business
 
             foreach (IGrouping<string, Data.Association> associations in presentationAssociations)
             {
-                // Locators are keyed by "loc_" plus the term name only, not the prefix. Two terms
-                // with the same name but different prefixes share the locator created first within
-                // one structure.
+                // Locators are keyed by "loc_" plus the term's prefix and name, so two terms with
+                // the same name but different prefixes get locators of their own.
                 Dictionary<string, Locator> locators = new Dictionary<string, Locator>();
                 List<Arc> arcs = new List<Arc>();
                 AssociationLink aLink = null;
+                var aggregates = new Dictionary<string, Locator>();
+                List<Arc> linkArcs = new List<Arc>();
                 foreach (Association a in associations)
                 {
                     Term parentTerm = a.Term;
                     Term childTerm = a.Term1;
                     string parentItemID = string.Format("{0}_{1}", a.Term.Prefix, a.Term.Name);
                     string childItemID = string.Format("{0}_{1}", a.Term1.Prefix, a.Term1.Name);
-                    string parentLocator = string.Format("loc_{0}", a.Term.Name);
-                    string childLocator = string.Format("loc_{0}", a.Term1.Name);
-                    var aggregates = new Dictionary<string, Locator>();
+                    string parentLocator = string.Format("loc_{0}", parentItemID);
+                    string childLocator = string.Format("loc_{0}", childItemID);
                     bool parentExists = false;
                     bool childExists = false;
                     bool skipLocators = false;
@@ -180,8 +180,8 @@ namespace Garbebex.Business
                     // locator set above.
                     if(a.PreferredLabelRole == 2 || a.PreferredLabelRole == 5)
                     {
-                        aggregates.Add(parentLocator, locators[parentLocator]);
-                        aggregates.Add(childLocator, locators[childLocator]);
+                        aggregates[parentLocator] = locators[parentLocator];
+                        aggregates[childLocator] = locators[childLocator];
                         skipLocators = true;
                     }
                     
@@ -191,10 +191,9 @@ namespace Garbebex.Business
                         Arc arc = new Arc(ArcType.presentationArc.ToString(),
                             parentLocator, childLocator, a.AssociationArcrole.Arcrole, 
                             a.Sequence.ToString(), roleSpecified, null);
-                        List<Arc> linkArcs = new List<Arc>();
                         linkArcs.Add(arc);
-                        // aLink is rebuilt for each such association with a fresh one-arc list, so
-                        // the extra link holds only the last qualifying association in the group.
+                        // linkArcs and aggregates accumulate across the group, so the rebuilt aLink
+                        // ends up with every qualifying association and the locators they use.
                         aLink = new AssociationLink(AssociationLinkType.presentationLink.ToString(), targetNamespace, associations.Key,
                                aggregates.Values.ToList(), linkArcs);
 
@@ -230,8 +229,8 @@ namespace Garbebex.Business
                 {
                     string parentItemID = string.Format("{0}_{1}", a.Term.Prefix, a.Term.Name);
                     string childItemID = string.Format("{0}_{1}", a.Term1.Prefix, a.Term1.Name);
-                    string parentLocator = string.Format("loc_{0}", a.Term.Name);
-                    string childLocator = string.Format("loc_{0}", a.Term1.Name);
+                    string parentLocator = string.Format("loc_{0}", parentItemID);
+                    string childLocator = string.Format("loc_{0}", childItemID);
 
                     if (!locators.ContainsKey(parentLocator))
                     {
@@ -274,8 +273,8 @@ namespace Garbebex.Business
                 {
                     string parentItemID = string.Format("{0}_{1}", a.Term.Prefix, a.Term.Name);
                     string childItemID = string.Format("{0}_{1}", a.Term1.Prefix, a.Term1.Name);
-                    string parentLocator = string.Format("loc_{0}", a.Term.Name);
-                    string childLocator = string.Format("loc_{0}", a.Term1.Name);
+                    string parentLocator = string.Format("loc_{0}", parentItemID);
+                    string childLocator = string.Format("loc_{0}", childItemID);
                     bool skipLocators = false;
                     // Associations with AssociationRole 9 go into a separate definition link. That
                     // link has its own locator set, so a term can appear as a locator in both
@@ -314,7 +313,7 @@ namespace Garbebex.Business
                             parentLocator, childLocator, a.AssociationArcrole.Arcrole,
                             a.Sequence.ToString(), null, null);
                         linkArcs.Add(arc);
-                        // Unlike the presentation case, linkArcs accumulates across the group. The
+                        // As in the presentation case, linkArcs accumulates across the group. The
                         // rebuilt aLink therefore ends up with every role 9 arc and every locator
                         // they use.
                         aLink = new AssociationLink(AssociationLinkType.definitionLink.ToString(), targetNamespace, associations.Key,

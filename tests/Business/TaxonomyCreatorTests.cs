@@ -32,6 +32,7 @@ namespace Garbebex.Tests.Business
                 Term increase = term(6, "Increase", "Increase");
                 Term decrease = term(6, "Decrease", "Decrease");
                 Term eps = term(6, "EarningsPerShare", "EPS");
+                Term otherCash = db.Terms.Add(new Term { Category = 6, Prefix = "ext", Name = "Cash", StandardLabel = "Other cash" });
                 foreach (Term t in new[] { assets, cash, receivables })
                 {
                     t.DataType = 1; t.BalanceType = 1; t.PeriodType = 1;
@@ -47,6 +48,8 @@ namespace Garbebex.Tests.Business
                 link(1, balance, assets, cash, 1, null, null, 1);
                 link(1, balance, assets, receivables, 1, 4, null, 2);
                 link(1, cashFlow, cash, increase, 1, 2, null, 3);
+                link(1, cashFlow, cash, decrease, 1, 5, null, 4);
+                link(1, balance, assets, otherCash, 1, null, null, 3);
                 link(2, balance, assets, cash, 2, null, 1, 1);
                 link(2, balance, assets, receivables, 2, null, 2, 2);
                 link(3, cashFlow, table, axis, 5, null, null, 1);
@@ -115,6 +118,7 @@ namespace Garbebex.Tests.Business
 
             XDocument schema = files["gbx.xsd"];
             Assert.Equal(new[] {
+                "ext_Cash|Cash|false|xbrli:item|xbrli:stringItemType|duration|",
                 "gbx_Assets|Assets|false|xbrli:item|xbrli:monetaryItemType|instant|debit",
                 "gbx_CashTable|CashTable|true|xbrldt:hypercubeItem|xbrli:stringItemType|duration|",
                 "gbx_Cash|Cash|false|xbrli:item|xbrli:monetaryItemType|instant|debit",
@@ -129,26 +133,30 @@ namespace Garbebex.Tests.Business
                 All(schema, "roleType").Select(e => Rows(new XDocument(new XElement(e)), "roleType", "id", "roleURI").Single() + "|" + e.Elements().First().Value));
 
             XDocument presentation = files["gbx-pre.xml"];
-            Assert.Equal(new[] { "BalanceSheet|loc_Assets|loc_Cash|parent-child|1||", "BalanceSheet|loc_Assets|loc_Receivables|parent-child|2|totalLabel|",
-                "CashFlow|loc_Cash|loc_Increase|parent-child|3|periodStartLabel|" }, Arcs(presentation, "presentationArc"));
+            // Terms of equal name and other prefix have their own locators; every period start/end arc goes into the second link.
+            Assert.Equal(new[] { "BalanceSheet|loc_gbx_Assets|loc_gbx_Cash|parent-child|1||", "BalanceSheet|loc_gbx_Assets|loc_gbx_Receivables|parent-child|2|totalLabel|",
+                "BalanceSheet|loc_gbx_Assets|loc_ext_Cash|parent-child|3||",
+                "CashFlow|loc_gbx_Cash|loc_gbx_Increase|parent-child|3|periodStartLabel|", "CashFlow|loc_gbx_Cash|loc_gbx_Decrease|parent-child|4|periodEndLabel|" },
+                Arcs(presentation, "presentationArc"));
+            Assert.Contains("gbx.xsd#ext_Cash|loc_ext_Cash", Rows(presentation, "loc", "href", "label"));
             Assert.Equal(3, All(presentation, "presentationLink").Count());
-            Assert.Equal(new[] { "BalanceSheet|loc_Assets|loc_Cash|summation-item|1||1", "BalanceSheet|loc_Assets|loc_Receivables|summation-item|2||-1" },
+            Assert.Equal(new[] { "BalanceSheet|loc_gbx_Assets|loc_gbx_Cash|summation-item|1||1", "BalanceSheet|loc_gbx_Assets|loc_gbx_Receivables|summation-item|2||-1" },
                 Arcs(files["gbx-cal.xml"], "calculationArc"));
             XDocument definition = files["gbx-def.xml"];
-            Assert.Equal(new[] { "CashFlow|loc_Cash|loc_CashTable|all|||", "CashFlow|loc_CashTable|loc_SegmentAxis|hypercube-dimension|1||", "CashFlow|loc_SegmentAxis|loc_RetailMember|dimension-domain|2||",
-                "CashFlow|loc_SegmentAxis|loc_RetailMember|dimension-default|3||" }, Arcs(definition, "definitionArc"));
+            Assert.Equal(new[] { "CashFlow|loc_gbx_Cash|loc_gbx_CashTable|all|||", "CashFlow|loc_gbx_CashTable|loc_gbx_SegmentAxis|hypercube-dimension|1||", "CashFlow|loc_gbx_SegmentAxis|loc_gbx_RetailMember|dimension-domain|2||",
+                "CashFlow|loc_gbx_SegmentAxis|loc_gbx_RetailMember|dimension-default|3||" }, Arcs(definition, "definitionArc"));
             XElement all = All(definition, "definitionArc").Single(e => e.Attributes().Any(a => a.Value == "http://xbrl.org/int/dim/arcrole/all"));
             Assert.Null(all.Attribute("order"));
             Assert.Equal("segment", (string)all.Attribute(XName.Get("contextElement", "http://xbrl.org/2005/xbrldt")));
             Assert.Equal(2, All(definition, "definitionLink").Count());
-            Assert.Contains("gbx.xsd#gbx_RetailMember|loc_RetailMember", Rows(definition, "loc", "href", "label"));
+            Assert.Contains("gbx.xsd#gbx_RetailMember|loc_gbx_RetailMember", Rows(definition, "loc", "href", "label"));
 
             List<string> labels = All(files["gbx-lab.xml"], "label").Select(e => Rows(new XDocument(new XElement(e)), "label", "lang", "role").Single() + "|" + e.Value).ToList();
             string standard = "http://www.xbrl.org/2003/role/label";
             foreach (string label in new[] { "en-US|" + standard + "|Cash", "en-US|" + standard + "|Cash table", "en-US|" + standard + "|Cash and cash equivalents",
                 "nl-NL|" + standard + "|Liquide middelen", "nl-NL|http://www.xbrl.org/2003/role/periodStartLabel|Liquide middelen begin" })
                 Assert.Contains(label, labels);
-            Assert.Equal(12, labels.Count);
+            Assert.Equal(13, labels.Count);
 
             XDocument consistency = files["ConsistencyRules-formula.xml"];
             Assert.Equal(new[] { "CR1|$Assets = $Cash + $Receivables" }, Rows(consistency, "valueAssertion", "id", "test"));

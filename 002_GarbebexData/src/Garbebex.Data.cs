@@ -138,7 +138,7 @@ namespace Garbebex.Data
                     retVal = string.Format("{0}{1}",
                         this.UnitMeasure.MeasureNamespace,
                         this.UnitMeasure.MeasureValue)
-                        + "_" + this.UnitMeasure1.MeasureValue;
+                        + "_" + this.UnitMeasure1.MeasureNamespace + this.UnitMeasure1.MeasureValue;
                     break;
                 default:
                     break;
@@ -211,12 +211,12 @@ namespace Garbebex.Data
                 string[] parts = val.Split('*');
                 string part1 = parts[0].Trim();
                 string part2 = parts[1].Trim();
-                // The first measure of a product must carry a prefix: "USD*shares" has no ':' in
-                // "USD", so reading subparts[1] throws IndexOutOfRangeException.
+                // A first measure with no prefix, such as "pure" as GetMeasureString writes it, is
+                // stored under the "xbrl" namespace like the second one.
                 string[] subparts = part1.Split(':');
                 this.UnitMeasure = new UnitMeasure();
-                this.UnitMeasure.MeasureNamespace = subparts[0].Trim();
-                this.UnitMeasure.MeasureValue = subparts[1].Trim();
+                this.UnitMeasure.MeasureNamespace = subparts.Length == 2 ? subparts[0].Trim() : "xbrl";
+                this.UnitMeasure.MeasureValue = subparts[subparts.Length == 2 ? 1 : 0].Trim();
                 string[] subparts2 = part2.Split(':');
                 this.UnitMeasure1 = new UnitMeasure();
                 if (subparts2.Length == 2)
@@ -239,12 +239,11 @@ namespace Garbebex.Data
                 string[] parts = val.Split('/');
                 string part1 = parts[0].Trim();
                 string part2 = parts[1].Trim();
-                // As with products, the numerator needs a prefix; "iso4217:USD/shares" parses,
-                // "USD/shares" throws.
+                // As with products, a numerator with no prefix goes under the "xbrl" namespace.
                 string[] subparts = part1.Split(':');
                 this.UnitMeasure = new UnitMeasure();
-                this.UnitMeasure.MeasureNamespace = subparts[0].Trim();
-                this.UnitMeasure.MeasureValue = subparts[1].Trim();
+                this.UnitMeasure.MeasureNamespace = subparts.Length == 2 ? subparts[0].Trim() : "xbrl";
+                this.UnitMeasure.MeasureValue = subparts[subparts.Length == 2 ? 1 : 0].Trim();
                 string[] subparts2 = part2.Split(':');
                 this.UnitMeasure1 = new UnitMeasure();
                 if (subparts2.Length == 2)

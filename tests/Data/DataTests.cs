@@ -46,6 +46,13 @@ namespace Garbebex.Tests.Data
             }
         }
 
+        [Fact]
+        public void UnitString_TakesBackWhatItGives_ForAFirstMeasureWithoutPrefix()
+        {
+            foreach (string text in new[] { "pure*iso4217:EUR", "pure/xbrli:shares" })
+                Assert.Equal(text, new Unit { UnitString = text }.UnitString);
+        }
+
         private static Context MakeContext()
         {
             var context = new Context { Period = new Period() };

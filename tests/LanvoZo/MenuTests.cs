@@ -85,7 +85,7 @@ namespace Garbebex.Tests.LanvoZo
             using (var db = new SBRMEntities())
             {
                 Assert.Equal(0, db.Facts.Count() + db.Contexts.Count() + db.Units.Count() + db.Periods.Count() + db.Dimensions.Count() + db.UnitMeasures.Count());
-                Assert.Equal(9, db.Terms.Count());
+                Assert.Equal(10, db.Terms.Count());
                 // RESEED 1: the next key is 2.
                 var unit = db.Units.Add(new Unit { UnitString = "iso4217:EUR" });
                 db.SaveChanges();
@@ -104,7 +104,7 @@ namespace Garbebex.Tests.LanvoZo
             {
                 Assert.Single(Ui.Answer(() => Ui.Click(main, "File/New/Model"), DialogResult.Cancel));
                 using (var db = new SBRMEntities())
-                    Assert.Equal(9, db.Terms.Count());
+                    Assert.Equal(10, db.Terms.Count());
 
                 Assert.Single(Ui.Answer(() => Ui.Click(main, "File/New/Model"), DialogResult.Yes));
             }

@@ -27,9 +27,11 @@ namespace Garbebex.Utilities
                 // application data folder, so literal braces in the script must be doubled or
                 // Format throws.
                 string created_script = string.Format(sb.ToString(), dbPath);
-                SqlConnection AA_connection = new SqlConnection(connectionString);
-                Server AA_server = new Server(new ServerConnection(AA_connection));
-                AA_server.ConnectionContext.ExecuteNonQuery(created_script);
+                using (SqlConnection AA_connection = new SqlConnection(connectionString))
+                {
+                    Server AA_server = new Server(new ServerConnection(AA_connection));
+                    AA_server.ConnectionContext.ExecuteNonQuery(created_script);
+                }
             }
             catch (Exception)
             {
@@ -37,9 +39,11 @@ namespace Garbebex.Utilities
                 string dbPath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
                 StringBuilder sb = new StringBuilder(Resources.scriptSBRM);
                 string Created_script = string.Format(sb.ToString(), dbPath);
-                SqlConnection AA_connection = new SqlConnection(connectionString);
-                Server AA_server = new Server(new ServerConnection(AA_connection));
-                AA_server.ConnectionContext.ExecuteNonQuery(Created_script);
+                using (SqlConnection AA_connection = new SqlConnection(connectionString))
+                {
+                    Server AA_server = new Server(new ServerConnection(AA_connection));
+                    AA_server.ConnectionContext.ExecuteNonQuery(Created_script);
+                }
             }
         }
 

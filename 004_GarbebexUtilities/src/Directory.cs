@@ -20,7 +20,7 @@ namespace Garbebex.Utilities
                     // Only file URIs get the prefix; other absolute URIs are passed on as their
                     // AbsoluteUri text.
                     if (uri.IsFile)
-                        return System.IO.Directory.Exists(@"\\?\" + uri.LocalPath);
+                        return System.IO.Directory.Exists(File.LongPath(uri));
                     else
                         return System.IO.Directory.Exists(uri.AbsoluteUri);
                 }
@@ -37,7 +37,7 @@ namespace Garbebex.Utilities
                 {
                     // Unlike Exists, this prefixes any absolute URI, not only file URIs. The
                     // non-recursive overload fails on a folder that is not empty.
-                    System.IO.Directory.Delete(@"\\?\" + uri.LocalPath);
+                    System.IO.Directory.Delete(File.LongPath(uri));
                     return;
                 }
             }
@@ -50,7 +50,7 @@ namespace Garbebex.Utilities
             if (Uri.TryCreate(directoryName, UriKind.RelativeOrAbsolute, out uri))
             {
                 if (uri.IsAbsoluteUri)
-                    return System.IO.Directory.CreateDirectory(@"\\?\" + uri.LocalPath);
+                    return System.IO.Directory.CreateDirectory(File.LongPath(uri));
             }
             return System.IO.Directory.CreateDirectory(directoryName);
         }

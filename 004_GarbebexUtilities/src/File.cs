@@ -3,11 +3,17 @@ using System.IO;
 namespace Garbebex.Utilities
 {
     /// <summary>
-    /// Wraps System.IO.File so that absolute file paths get the \\?\ long-path prefix; relative or
-    /// unparsable names go through unchanged.
+    /// Wraps System.IO.File so that absolute file paths get the \\?\ long-path prefix (\\?\UNC\ for a
+    /// network share); relative or unparsable names go through unchanged.
     /// </summary>
     public static class File
     {
+        /// <summary>The long-path form of an absolute path: \\?\C:\..., or \\?\UNC\server\share\... for a share.</summary>
+        internal static string LongPath(Uri uri)
+        {
+            return uri.IsUnc ? @"\\?\UNC\" + uri.LocalPath.Substring(2) : @"\\?\" + uri.LocalPath;
+        }
+
         public static bool Exists(string fileName)
         {
             Uri uri;
@@ -15,7 +21,7 @@ namespace Garbebex.Utilities
             {
                 if (uri.IsAbsoluteUri)
                     if (uri.IsFile)
-                        return System.IO.File.Exists(@"\\?\" + uri.LocalPath);
+                        return System.IO.File.Exists(LongPath(uri));
             }
             return System.IO.File.Exists(fileName);
         }
@@ -29,7 +35,7 @@ namespace Garbebex.Utilities
                 {
                     // Here any absolute URI is prefixed, not only file URIs, unlike Exists,
                     // Create, OpenRead and ReadAllBytes.
-                    System.IO.File.Delete(@"\\?\" + uri.LocalPath);
+                    System.IO.File.Delete(LongPath(uri));
                     return;
                 }
             }
@@ -43,7 +49,7 @@ namespace Garbebex.Utilities
             {
                 if (uri.IsAbsoluteUri)
                     if (uri.IsFile)
-                        return System.IO.File.Create(@"\\?\" + uri.LocalPath);
+                        return System.IO.File.Create(LongPath(uri));
             }
             return System.IO.File.Create(fileName);
         }
@@ -55,7 +61,7 @@ namespace Garbebex.Utilities
             {
                 if (uri.IsAbsoluteUri)
                     if (uri.IsFile)
-                        return System.IO.File.OpenRead(@"\\?\" + uri.LocalPath);
+                        return System.IO.File.OpenRead(LongPath(uri));
             }
             return System.IO.File.OpenRead(fileName);
         }
@@ -73,7 +79,7 @@ namespace Garbebex.Utilities
                 // The prefix is used only when both paths are absolute; a mixed pair is moved
                 // using the names as given.
                 if (uri.IsAbsoluteUri && uriDest.IsAbsoluteUri)
-                    System.IO.File.Move(@"\\?\" + uri.LocalPath, @"\\?\" + uriDest.LocalPath);
+                    System.IO.File.Move(LongPath(uri), LongPath(uriDest));
                 else
                     System.IO.File.Move(sourceFilename, destFilename);
             }
@@ -86,7 +92,7 @@ namespace Garbebex.Utilities
             {
                 if (uri.IsAbsoluteUri)
                     if (uri.IsFile)
-                        return System.IO.File.ReadAllBytes(@"\\?\" + uri.LocalPath);
+                        return System.IO.File.ReadAllBytes(LongPath(uri));
             }
             return System.IO.File.ReadAllBytes(fileName);
         }

@@ -39,9 +39,10 @@ namespace LanvoZo
         #region Help
         private void bbiAbout_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            // Shown modally with no owner argument and not disposed after it closes.
+            // Shown modally with no owner argument, and disposed after it closes.
             var ab = new AboutBox1();
             ab.ShowDialog();
+            ab.Dispose();
         }
         #endregion
         
@@ -52,8 +53,8 @@ namespace LanvoZo
 
         private void bbiSaveAsXBRL_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            // The context is never disposed, and the same instance is handed to TaxonomyCreator
-            // after the probe has closed its connection.
+            // The same instance is handed to TaxonomyCreator after the probe has closed its
+            // connection, and disposed when the export is done.
             var dbContext = new SBRMEntities();
             try
             {
@@ -66,6 +67,7 @@ namespace LanvoZo
             catch (System.Data.Common.DbException)
             {
                 MessageBox.Show("The database file is not available. Try creating database first.");
+                dbContext.Dispose();
                 return;
             }
             
@@ -84,6 +86,8 @@ namespace LanvoZo
                 tc.CreateTaxonomy(objSFDialog.FileName);
                 MessageBox.Show("Saved successfully!");
             }
+            objSFDialog.Dispose();
+            dbContext.Dispose();
 
         }
 
@@ -119,6 +123,7 @@ namespace LanvoZo
                 catch (System.Data.Common.DbException)
                 {
                     MessageBox.Show("The database file is not available. Try creating database first.");
+                    dbContext.Dispose();
                     return;
                 }
                 
@@ -141,6 +146,7 @@ namespace LanvoZo
                 dbContext.Database.ExecuteSqlCommand("DBCC CHECKIDENT ('UnitMeasure', RESEED, 1)");
                 dbContext.Database.ExecuteSqlCommand("DELETE FROM [ParentheticalExplanation]");
                 dbContext.Database.ExecuteSqlCommand("DBCC CHECKIDENT ('ParentheticalExplanation', RESEED, 1)");
+                dbContext.Dispose();
             }
             else if (dlgResult == DialogResult.No || dlgResult == DialogResult.Cancel)
             {
@@ -167,6 +173,7 @@ namespace LanvoZo
                 catch (System.Data.Common.DbException)
                 {
                     MessageBox.Show("The database file is not available. Try creating database first.");
+                    dbContext.Dispose();
                     return;
                 }
                 
@@ -201,6 +208,7 @@ namespace LanvoZo
                 dbContext.Database.ExecuteSqlCommand("DBCC CHECKIDENT ('UnitMeasure', RESEED, 1)");
                 dbContext.Database.ExecuteSqlCommand("DELETE FROM [ParentheticalExplanation]");
                 dbContext.Database.ExecuteSqlCommand("DBCC CHECKIDENT ('ParentheticalExplanation', RESEED, 1)");
+                dbContext.Dispose();
             }
             else if (dlgResult == DialogResult.No || dlgResult == DialogResult.Cancel)
             {
@@ -245,6 +253,7 @@ namespace LanvoZo
         {
             var fLicAgreement = new frmLicenseAgreement();
             fLicAgreement.ShowDialog();
+            fLicAgreement.Dispose();
         }
 
         private void bbiCreateDB_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)

@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using System.Windows.Forms;
 using Garbebex.Data;
@@ -56,6 +57,49 @@ namespace Garbebex.Tests.LanvoZo
                     Entity + " 2024-12-31 gbx:Assets 900 iso4217:EUR 0 4",
                 }, db.Facts.OrderBy(x => x.ID).ToList().Select(Describe));
                 Assert.Equal(new[] { 2, 2, 2 }, new[] { db.Contexts.Count(), db.Periods.Count(), db.Units.Count() });
+            }
+        }
+
+        [Fact]
+        public void SharedContextAndUnit_StayAsTheyWere_AfterAFactWithoutUnit_ACancelledNewRow_AndARefusedPeriod()
+        {
+            var terms = ScreenTests.MakeTerms();
+            using (var main = Ui.Start())
+            {
+                var screen = Ui.Open(main, "Edit/Facts");
+                var view = Ui.View(screen);
+                Ui.AddRow(view, "Context.ReportingEntityAspect", Entity, "Context.CalendarPeriodAspect", "2024-12-31", "Concept", terms[0].ID, "FactValue", "1000", "Unit.UnitString", "iso4217:EUR");
+                // A fact with no unit, saved again with the next row.
+                Ui.AddRow(view, "Context.ReportingEntityAspect", Entity, "Context.CalendarPeriodAspect", "2024-12-31", "Concept", terms[1].ID, "FactValue", "yes");
+                foreach (int row in new[] { 0, 1 })
+                {
+                    view.FocusedRowHandle = row;
+                    Ui.AddRow(Ui.Detail(screen), "DimensionTerm", terms[2].ID, "MemberTerm", terms[3].ID);
+                }
+
+                // A period the row refuses, in the first of two facts that share a context: the row keeps a copy of it.
+                Assert.ThrowsAny<Exception>(() => Ui.Edit(view, 0, "Context.CalendarPeriodAspect", "30.06.2024x"));
+                view.UpdateCurrentRow();
+                // A new row dropped again, then a period typed into a fact that shares its context.
+                view.AddNewRow();
+                Ui.Delete(view, 2);
+                Ui.Edit(view, 0, "Context.CalendarPeriodAspect", "2024-06-30");
+                view.UpdateCurrentRow();
+
+                // A term no longer there shows no text.
+                ((Fact)view.GetRow(1)).Concept = 999;
+                var grid = ((SplitContainer)Ui.Grid(screen).Controls[0]).Panel1.Controls.OfType<DataGridView>().Single();
+                Assert.Equal("", grid.Rows[1].Cells.Cast<DataGridViewCell>().Single(c => c.OwningColumn.Tag == view.Columns["Concept"]).FormattedValue);
+            }
+
+            using (var db = new SBRMEntities())
+            {
+                var facts = db.Facts.OrderBy(x => x.ID).ToList();
+                Assert.Equal(new[] { "2024-06-30", "2024-12-31" }, facts.Select(f => f.Context.CalendarPeriodAspect));
+                Assert.Null(facts[1].Unit);
+                Assert.Equal(1, db.Units.Count());
+                // The first context (no dimension) and the one with the dimension, the copy the refused period left, and the new period's.
+                Assert.Equal(4, db.Contexts.Count());
             }
         }
 

@@ -74,6 +74,9 @@ namespace Garbebex.Tests.LanvoZo
                 Assert.All(typeColumns, c => Assert.False(c.OptionsColumn.AllowEdit));
                 view.FocusedRowHandle = 0;
                 Assert.All(typeColumns, c => Assert.True(c.OptionsColumn.AllowEdit));
+                // A cleared label clears the name.
+                Ui.Edit(view, 0, "StandardLabel", null);
+                Assert.Equal("", view.GetRowCellValue(0, view.Columns["Name"]));
                 Ui.Edit(view, 0, "StandardLabel", "total current assets", "DataType", 1L, "BalanceType", 1L, "PeriodType", 1L);
                 Assert.Equal("TotalCurrentAssets", view.GetRowCellValue(0, view.Columns["Name"]));
                 Ui.Edit(view, 0, "Category", 5L);

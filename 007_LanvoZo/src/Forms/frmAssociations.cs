@@ -87,6 +87,8 @@ namespace LanvoZo.Forms
 			}
 
 			base.Dispose(disposing);
+			if (disposing)
+				this.dbContext.Dispose();
 		}
 
 		#region Windows Form Designer generated code

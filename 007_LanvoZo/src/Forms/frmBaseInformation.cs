@@ -84,24 +84,26 @@ namespace LanvoZo.Forms
         {
             Garbebex.Data.BaseInformation informationRow = (Garbebex.Data.BaseInformation)e.Row;
 
-            // Counts against the database, not the local cache, so a Code change still pending in
-            // memory is not included; a second LOCAL row is only caught once one has been saved.
-            // When the check fails nothing is saved and the edit stays pending in the context.
-            int localTaxonomyCount = dbContext.BaseInformations.Where(x => x.Code == 1).Count();
+            // Counts the rows in memory, so a Code change still pending is included. When the
+            // check fails nothing is saved and the row's LOCAL choice is cleared, as the lookup
+            // clears it, so no later save writes it.
+            int localTaxonomyCount = dbContext.BaseInformations.Local.Where(x => x.Code == 1).Count();
             if (localTaxonomyCount > 1)
             {
                 System.Windows.Forms.MessageBox.Show("You can only have one LOCAL taxonomy");
+                informationRow.Code = null;
             }
             else
             {
                 try
                 {
-                    // Only DbUnexpectedValidationException is caught; any other save failure
-                    // propagates out of the RowUpdated handler.
+                    // Only DbUnexpectedValidationException is caught, and shown; any other save
+                    // failure propagates out of the RowUpdated handler.
                     dbContext.SaveChanges();
                 }
                 catch (DbUnexpectedValidationException ex)
                 {
+                    System.Windows.Forms.MessageBox.Show(ex.Message);
                     RegexMatchTimeoutException inner = ex.InnerException as RegexMatchTimeoutException;
                     if (inner != null)
                     {
@@ -175,6 +177,8 @@ namespace LanvoZo.Forms
                 components.Dispose();
             }
             base.Dispose(disposing);
+            if (disposing)
+                dbContext.Dispose();
         }
 
         #region Windows Form Designer generated code

@@ -18,6 +18,8 @@ namespace LanvoZo.Forms
                 components.Dispose();
             }
             base.Dispose(disposing);
+            if (disposing)
+                dbContext.Dispose();
         }
 
         #region Windows Form Designer generated code

@@ -117,7 +117,18 @@ namespace LanvoZo.Forms
 
         private void gridFacts_RowDeleted(object sender, DevExpress.Data.RowDeletedEventArgs e)
         {
+            // A new row dropped before it was saved never reaches saveFacts: the context, period
+            // and unit AddingNew made for it, still waiting to be added, go with it, and the cell
+            // handlers AddingNew unhooked are hooked back here too.
+            Fact fact = e.Row as Fact;
+            if (fact.ID == 0)
+                foreach (var entry in dbContext.ChangeTracker.Entries().Where(x => x.State == System.Data.Entity.EntityState.Added).ToList())
+                    entry.State = System.Data.Entity.EntityState.Detached;
             dbContext.SaveChanges();
+            gridFacts.CellValueChanged -= gridFacts_CellValueChanged;
+            gridFacts.CellValueChanging -= gridFacts_CellValueChanging;
+            gridFacts.CellValueChanged += gridFacts_CellValueChanged;
+            gridFacts.CellValueChanging += gridFacts_CellValueChanging;
         }
         /// <summary>
         /// The removal is only marked here and is written by the next SaveChanges, such as the one
@@ -189,7 +200,9 @@ namespace LanvoZo.Forms
             {
                 var termId = Convert.ToInt64(e.Value);
                 Term foundTerm = dbContext.Terms.Where(x => x.ID == termId).FirstOrDefault();
-                e.DisplayText = string.Format("{0}:{1}", foundTerm.Prefix, foundTerm.Name);
+                // A value that matches no term (one deleted since) keeps the editor's own text.
+                if (foundTerm != null)
+                    e.DisplayText = string.Format("{0}:{1}", foundTerm.Prefix, foundTerm.Name);
             }
         }
 
@@ -240,8 +253,9 @@ namespace LanvoZo.Forms
                 Unit unit = fact.Unit;
                 // Equals compares contexts by value, while the reference check skips the context
                 // itself. A duplicate is therefore another row's context with the same content
-                // that was already kept during this pass.
-                var foundContext = savedContexts.Where(x => x.Equals(context) && x != context).FirstOrDefault();
+                // that was already kept during this pass; only a context not yet saved counts as
+                // one, since a saved one has no Added entry to detach.
+                var foundContext = savedContexts.Where(x => x.Equals(context) && x != context && dbContext.Entry(context).State == System.Data.Entity.EntityState.Added).FirstOrDefault();
                 if (foundContext!=null)
                 {
                     // A duplicate context, with its period and dimensions, is detached from the
@@ -311,8 +325,8 @@ namespace LanvoZo.Forms
 
             dbContext.SaveChanges();
             // AddingNew unhooks the cell handlers while a new row is created, and they are hooked
-            // back up only here, after the save. Removing them first keeps each handler attached
-            // once, even if this runs several times.
+            // back up here, after the save (or when the row is deleted). Removing them first keeps
+            // each handler attached once, even if this runs several times.
             gridFacts.CellValueChanged -= gridFacts_CellValueChanged;
             gridFacts.CellValueChanging -= gridFacts_CellValueChanging;
             gridFacts.CellValueChanged += gridFacts_CellValueChanged;
@@ -336,7 +350,7 @@ namespace LanvoZo.Forms
                 Period period = fact.Context.Period;
                 var dimensions = fact.Context.Dimensions.ToList();
                 Unit unit = fact.Unit;
-                var foundContext = savedContexts.Where(x => x.Equals(context) && x != context).FirstOrDefault();
+                var foundContext = savedContexts.Where(x => x.Equals(context) && x != context && dbContext.Entry(context).State == System.Data.Entity.EntityState.Added).FirstOrDefault();
                 if (foundContext != null)
                 {
                     var contextState = dbContext.ChangeTracker.Entries().Where(x => x.State == System.Data.Entity.EntityState.Added && x.Entity == context).FirstOrDefault();

@@ -78,6 +78,8 @@ namespace LanvoZo.Forms
 			}
 
 			base.Dispose(disposing);
+			if (disposing)
+				this.dbContext.Dispose();
 		}
 
 		#region Windows Form Designer generated code

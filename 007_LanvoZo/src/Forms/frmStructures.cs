@@ -65,6 +65,8 @@ namespace LanvoZo.Forms
 			}
 
 			base.Dispose(disposing);
+			if (disposing)
+				this.dbContext.Dispose();
 		}
 
 		#region Windows Form Designer generated code

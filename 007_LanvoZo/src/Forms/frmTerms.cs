@@ -92,8 +92,8 @@ namespace LanvoZo.Forms
 			if (e.Column.FieldName == this.colStandardLabel.FieldName)
 			{
 				// The Name cell is rebuilt from the label on every label edit, which overwrites
-				// any name typed by hand. A null label would throw here.
-				var camelCase = StringUtility.ConvertToCamelCase(e.Value.ToString());
+				// any name typed by hand; a cleared label clears the name.
+				var camelCase = StringUtility.ConvertToCamelCase(Convert.ToString(e.Value));
 				view.SetRowCellValue(e.RowHandle, view.Columns["Name"], camelCase);
 			}
 			else if (e.Column.FieldName == this.colCategory.FieldName)
@@ -194,6 +194,8 @@ namespace LanvoZo.Forms
 			}
 
 			base.Dispose(disposing);
+			if (disposing)
+				this.dbContext.Dispose();
 		}
 
 		#region Windows Form Designer generated code

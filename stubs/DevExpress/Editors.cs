@@ -1,4 +1,4 @@
-// Stands in for the DevExpress WinForms editors (not served), written from the callers in 005/007:
+// Stands in for the DevExpress WinForms editors (not served), written from the callers in Garbebex.WinControls and LanvoZo:
 // DevExpress.XtraEditors (XtraForm, LookUpEdit), DevExpress.XtraEditors.Controls and .Repository (the grid's cell
 // editors), DevExpress.Utils.DefaultBoolean, DevExpress.Data (row-deleted event, unbound type),
 // DevExpress.Export.PasteMode, DevExpress.XtraTreeList.TreeList and DevExpress.XtraVerticalGrid.PropertyGridControl.

@@ -37,7 +37,7 @@ namespace Garbebex.Business
             string language = dbContext.BaseInformations.Where(p => p.Code == taxonomyCode).Single().Language.Code;
             string targetDir = Path.GetDirectoryName(outputfilename);
             string taxonomyfilename = string.Format("{0}.xsd", taxonomyPrefix);
-            string instancefilename = string.Format("instance.xml");
+            string instancefilename = "instance.xml";
             string outputfile = Path.Combine(targetDir, taxonomyfilename);
             string outputInstancefile = Path.Combine(targetDir, instancefilename);
             string outputlabelsfilename = Path.Combine(targetDir,string.Format("{0}-lab.xml", taxonomyPrefix));
@@ -59,7 +59,6 @@ namespace Garbebex.Business
             {
                 // Add element
                 string itemPrefix = item.Prefix;
-                string labelkey = item.StandardLabel;
                 string itemName = item.Name;
                 string qName = string.Format("{0}_{1}", itemPrefix, itemName);
                 // Only Category 6 produces a concrete element. Every other category, including
@@ -95,27 +94,25 @@ namespace Garbebex.Business
                 var roleLabel = "label";
                 
                 // Here the locator ID uses the "loc_" prefix and the label ID uses "lab_". The
-                // later label, presentation, calculation and definition code builds locators as
-                // "loc_" plus the term name too, so these formats must stay in step.
-                var labelID = string.Format("loc_{0}", itemName);
+                // later label code builds its IDs from the term name in the same way, so these
+                // formats must stay in step.
+                var locatorID = string.Format("loc_{0}", itemName);
                 var labelLocatorID = string.Format("lab_{0}", itemName);
-                var labelRoleURI = standardLabelRole;
-                var languageCode = language;
                 // Hyphens are stripped from the language code so it can be part of an XML ID. For
                 // example, "en-GB" becomes "enGB", and a term named Revenue gets the resource ID
                 // "lab_Revenue_label_enGB".
-                var labelLinkRoleRef = languageCode.Replace("-", "");
-                var resourceID = string.Format("lab_{0}_{1}_{2}", itemName, roleLabel,labelLinkRoleRef);
+                var languageCode = language.Replace("-", "");
+                var resourceID = string.Format("lab_{0}_{1}_{2}", itemName, roleLabel,languageCode);
                 // The standard label text is the term's StandardLabel field, always in the base
                 // language of BaseInformations.
-                var labelText = labelkey;
+                var labelText = item.StandardLabel;
 
                 List<LabelResource> labelResources = new List<LabelResource>();
                 LabelResource labelResource = new LabelResource(labelLocatorID, resourceID,
-                        labelText, labelRoleURI, languageCode);
+                        labelText, standardLabelRole, language);
                 labelResources.Add(labelResource);
 
-                LabelItem labelItem = new LabelItem(taxonomyfilename, qName, labelID, labelLocatorID,labelResources);
+                LabelItem labelItem = new LabelItem(taxonomyfilename, qName, locatorID, labelLocatorID,labelResources);
                 labels.Add(labelItem);
             }
 
@@ -147,33 +144,21 @@ namespace Garbebex.Business
                 List<Arc> linkArcs = new List<Arc>();
                 foreach (Association a in associations)
                 {
-                    Term parentTerm = a.Term;
-                    Term childTerm = a.Term1;
                     string parentItemID = string.Format("{0}_{1}", a.Term.Prefix, a.Term.Name);
                     string childItemID = string.Format("{0}_{1}", a.Term1.Prefix, a.Term1.Name);
                     string parentLocator = string.Format("loc_{0}", parentItemID);
                     string childLocator = string.Format("loc_{0}", childItemID);
-                    bool parentExists = false;
-                    bool childExists = false;
                     bool skipLocators = false;
                     if (!locators.ContainsKey(parentLocator))
                     {
                         Locator locator = new Locator(taxonomyfilename, parentItemID, parentLocator);
                         locators.Add(parentLocator, locator);
                     } 
-                    else
-                    {
-                        parentExists = true;
-                    }
 
                     if (!locators.ContainsKey(childLocator))
                     {
                         Locator locator = new Locator(taxonomyfilename, childItemID, childLocator);
                         locators.Add(childLocator, locator);
-                    }
-                    else
-                    {
-                        childExists = true;
                     }
                     // Associations with PreferredLabelRole 2 or 5 go into a second presentation
                     // link for the same structure. Their locators are still added to the main
@@ -343,9 +328,6 @@ namespace Garbebex.Business
             var groupedLabels = dbContext.Labels.GroupBy(y => y.Language1);
             foreach(IGrouping<Language, Data.Label> labelGroup in groupedLabels)
             {
-                string labelFile = string.Format("{0}-{1}.xml", taxonomyPrefix, labelGroup.Key.Code);
-                string labelOutputFile = Path.Combine(targetDir, labelFile);
-                var label = string.Format("{0}",labelGroup.Key.Language1);
                 var groupedByTerm = from l in labelGroup
                                     group l by l.Term1;
 
@@ -388,16 +370,15 @@ namespace Garbebex.Business
                 // valdation for validation rules
                 if(ruleType.Key.ID == 1)
                 {
-                    string formulalinkFile = string.Format("ConsistencyRules-formula.xml");
+                    string formulalinkFile = "ConsistencyRules-formula.xml";
                     string formulalinkOutputFile = Path.Combine(targetDir, formulalinkFile);
                     LinkbaseRef linkbaseRef = new LinkbaseRef(formulalinkFile, "Consistency rules", null);
                     linkbaseRefs.Add(linkbaseRef);
                     List<FormulaLink> formulaLinks = new List<FormulaLink>();
                     foreach(Data.Rule rule in ruleType)
                     {
-                        string structureRef = targetNamespace;
                         string label = rule.Code;
-                        string arcrole = rule.RuleText;
+                        string ruleText = rule.RuleText;
                         List<FormulaVariableArc> formulaVariableArcs = new List<FormulaVariableArc>();
                         List<FormulaFactVariable> formulaFactVariables = new List<FormulaFactVariable>();
                         List<FormulaVariableFilterArc> formulaVariableFilterArcs = new List<FormulaVariableFilterArc>();
@@ -426,7 +407,7 @@ namespace Garbebex.Business
                             count = count + 1;
                         }
 
-                        FormulaLink formulaLink = new FormulaLink(structureRef,rule.Structure.Identifier, label, arcrole, formulaVariableArcs,
+                        FormulaLink formulaLink = new FormulaLink(targetNamespace,rule.Structure.Identifier, label, ruleText, formulaVariableArcs,
                             formulaFactVariables, formulaVariableFilterArcs, formulaFilterConcepts, formulaFilterPeriods);
 
                         formulaLinks.Add(formulaLink);
@@ -438,16 +419,15 @@ namespace Garbebex.Business
                 }
                 if (ruleType.Key.ID == 3)
                 {
-                    string formulalinkFile = string.Format("RollForwardRules-formula.xml");
+                    string formulalinkFile = "RollForwardRules-formula.xml";
                     string formulalinkOutputFile = Path.Combine(targetDir, formulalinkFile);
                     LinkbaseRef linkbaseRef = new LinkbaseRef(formulalinkFile, "RollForward rules", null);
                     linkbaseRefs.Add(linkbaseRef);
                     List<FormulaLink> formulaLinks = new List<FormulaLink>();
                     foreach (Data.Rule rule in ruleType)
                     {
-                        string structureRef = targetNamespace;
                         string label = rule.Code;
-                        string arcrole = rule.RuleText;
+                        string ruleText = rule.RuleText;
                         List<FormulaVariableArc> formulaVariableArcs = new List<FormulaVariableArc>();
                         List<FormulaFactVariable> formulaFactVariables = new List<FormulaFactVariable>();
                         List<FormulaVariableFilterArc> formulaVariableFilterArcs = new List<FormulaVariableFilterArc>();
@@ -460,7 +440,7 @@ namespace Garbebex.Business
                         Parser parser = new Parser(scanner);
                         // The rule text is parsed to find the variables the roll-forward
                         // expression refers to.
-                        ParseTree parseTree = parser.Parse(arcrole);
+                        ParseTree parseTree = parser.Parse(ruleText);
 
                         parseTree.PrintTree();
                         // When parsing fails, the messages go to the console and the rule
@@ -506,7 +486,6 @@ namespace Garbebex.Business
                                 formulaFactVariables.Add(formulaFactVariable);
                                 formulaVariableFilterArcs.Add(formulaVariableFilterArc);
                             }
-                            decimal count = 1;
                             foreach (RuleVariable ruleVariable in rule.RuleVariables)
                             {
                                 var variableName = ruleVariable.Term.Name;
@@ -534,8 +513,6 @@ namespace Garbebex.Business
                                 FormulaFilterConcept formulaFilterConcept = new FormulaFilterConcept(filterName, variableValue);
 
                                 formulaFilterConcepts.Add(formulaFilterConcept);
-                                // count is incremented but not passed to anything in this loop.
-                                count++;
                             }
                             // The start and end period filters both use the same reference,
                             // differing only in boundary.
@@ -543,7 +520,7 @@ namespace Garbebex.Business
                             formulaFilterPeriods.Add(formulaFilterPeriod1);
                             FormulaFilterPeriod formulaFilterPeriod2 = new FormulaFilterPeriod("FILTER_PERIOD_BalanceEnd", periodStartEndDate, PeriodBoundary.end);
                             formulaFilterPeriods.Add(formulaFilterPeriod2);
-                            FormulaLink formulaLink = new FormulaLink(structureRef, rule.Structure.Identifier, label, arcrole, formulaVariableArcs,
+                            FormulaLink formulaLink = new FormulaLink(targetNamespace, rule.Structure.Identifier, label, ruleText, formulaVariableArcs,
                                 formulaFactVariables, formulaVariableFilterArcs, formulaFilterConcepts, formulaFilterPeriods);
 
                             formulaLinks.Add(formulaLink);
@@ -572,9 +549,8 @@ namespace Garbebex.Business
             File.WriteAllText(outputdefinitionfilename, definitionLinkbase.ToString());
 
             // Add contexts
-            var contextPlayers = dbContext.Contexts;
             List<XBRLWriter.Context> contexts = new List<XBRLWriter.Context>();
-            foreach(Data.Context context in contextPlayers)
+            foreach(Data.Context context in dbContext.Contexts)
             {
                 // For PeriodType 1 only the start date is written and EndDate is not read. For any
                 // other type EndDate must have a value, or .Value throws. StartDate must always
@@ -585,42 +561,40 @@ namespace Garbebex.Business
                 XBRLWriter.Period period = new XBRLWriter.Period(context.Period.PeriodType == 1, context.Period.StartDate.Value.ToString("yyyy-MM-dd"), endDateValue);
                 List<ExplicitMember> explicitMembers = new List<ExplicitMember>();
 
-                foreach(Data.Dimension extraDimension in context.Dimensions)
+                foreach(Data.Dimension dimension in context.Dimensions)
                 {
                     // Each dimension row becomes one explicit member: Term is the dimension and
                     // Term1 is the member.
-                    var dimensionName = extraDimension.Term.GetQName();
-                    var dimensionValue = extraDimension.Term1.GetQName();
+                    var dimensionName = dimension.Term.GetQName();
+                    var dimensionValue = dimension.Term1.GetQName();
 
                     ExplicitMember explicitMember = new ExplicitMember(dimensionName, dimensionValue);
                     explicitMembers.Add(explicitMember);
                 }
                 
-                XBRLWriter.Context playerContext = new XBRLWriter.Context(context.GetContextIDString(), context.EntitySchema, context.EntityValue, period, explicitMembers);
-                contexts.Add(playerContext);
+                XBRLWriter.Context xbrlContext = new XBRLWriter.Context(context.GetContextIDString(), context.EntitySchema, context.EntityValue, period, explicitMembers);
+                contexts.Add(xbrlContext);
             }
 
             // Add units
-            var unitPlayers = dbContext.Units;
             List<XBRLWriter.Unit> units = new List<XBRLWriter.Unit>();
-            foreach (Data.Unit unit in unitPlayers)
+            foreach (Data.Unit unit in dbContext.Units)
             {
                 var unitid = unit.GetUnitId();
                 // UnitType must be non-null, because .Value throws otherwise.
-                XBRLWriter.Unit player = new XBRLWriter.Unit(unitid, unit.UnitType.Value, unit.GetMeasureString(),unit.GetMeasure1String());
-                units.Add(player);
+                XBRLWriter.Unit xbrlUnit = new XBRLWriter.Unit(unitid, unit.UnitType.Value, unit.GetMeasureString(),unit.GetMeasure1String());
+                units.Add(xbrlUnit);
             }
 
             // Facts
-            var factPlayers = dbContext.Facts;
             List<XBRLWriter.Fact> facts = new List<XBRLWriter.Fact>();
-            foreach (Data.Fact fact in factPlayers)
+            foreach (Data.Fact fact in dbContext.Facts)
             {
                 var factName = fact.Term.GetQName();
                 // Facts without a unit get an empty unit reference instead of null.
                 var unit = fact.Unit == null ? string.Empty : fact.Unit.GetUnitId();
-                XBRLWriter.Fact factPlayer = new XBRLWriter.Fact(factName, fact.FactId, fact.Context.GetContextIDString(), unit, fact.Rounding, fact.FactValue);
-                facts.Add(factPlayer);
+                XBRLWriter.Fact xbrlFact = new XBRLWriter.Fact(factName, fact.FactId, fact.Context.GetContextIDString(), unit, fact.Rounding, fact.FactValue);
+                facts.Add(xbrlFact);
             }
 
             // The instance's linkbaseRefs list contains only the formula files added above. The

@@ -11,7 +11,7 @@ namespace Garbebex.Utilities
         /// <summary>The long-path form of an absolute path: \\?\C:\..., or \\?\UNC\server\share\... for a share.</summary>
         internal static string LongPath(Uri uri)
         {
-            return uri.IsUnc ? @"\\?\UNC\" + uri.LocalPath.Substring(2) : @"\\?\" + uri.LocalPath;
+            return uri.IsUnc ? GlobalConstantsRoot.LongPathPrefix + @"UNC\" + uri.LocalPath.Substring(2) : GlobalConstantsRoot.LongPathPrefix + uri.LocalPath;
         }
 
         public static bool Exists(string fileName)

@@ -12,13 +12,10 @@ namespace Garbebex.Utilities
         /// </summary>
         public static string ConvertToCamelCase(string s)
         {
-            string newData
-                ;
             // A fixed en-US culture keeps results the same on every machine.
             TextInfo myTI = new CultureInfo("en-US", false).TextInfo;
             string myString = myTI.ToTitleCase(s.ToLower());
-            newData = Regex.Replace(myString, @"(\s+|@|&|'|\(|\)|\[|\]|#)", "");
-            return newData;
+            return Regex.Replace(myString, @"(\s+|@|&|'|\(|\)|\[|\]|#)", "");
         }
     }
 }       

@@ -310,8 +310,6 @@ namespace Garbebex.Data
         {
             if (!(obj is Unit)) return false;
 
-            Unit other = obj as Unit;
-
             return ValueEquals(obj);
         }
 

@@ -57,8 +57,8 @@ public RoleRef(string taxonomyName,string baseURIStr, string identifier)
     // new Uri throws when baseURIStr is null, relative or malformed. The exception surfaces at
     // construction, not when the text is rendered.
     Uri baseURI = new Uri(baseURIStr);
-    Uri rolerRefUri = new Uri(baseURI,"role/");
-    Uri roleUri = new Uri(rolerRefUri,identifier);
+    Uri roleBaseUri = new Uri(baseURI,"role/");
+    Uri roleUri = new Uri(roleBaseUri,identifier);
     this.roleUri = roleUri.AbsoluteUri;
     this.identifier = identifier;
     this.taxonomyName = taxonomyName;

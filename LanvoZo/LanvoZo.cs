@@ -1,4 +1,3 @@
-using System.Data.SqlClient;
 using System.Windows.Forms;
 using Garbebex.Business;
 using Garbebex.Data;

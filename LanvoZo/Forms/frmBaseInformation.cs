@@ -124,8 +124,7 @@ namespace LanvoZo.Forms
         private void exGridControl1_PreviewKeyDown(object sender, System.Windows.Forms.PreviewKeyDownEventArgs e)
         {
             DevExpress.XtraGrid.GridControl gridControl = (DevExpress.XtraGrid.GridControl)sender;
-            DevExpress.XtraGrid.Views.Base.BaseView gv = gridControl.FocusedView;
-            GridView view = (GridView)gv;
+            GridView view = (GridView)gridControl.FocusedView;
             if (e.KeyCode == System.Windows.Forms.Keys.Delete)
             {
                 // Deleting removes the rows from the bound list and so from the tracked set;

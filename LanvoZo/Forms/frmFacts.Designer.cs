@@ -84,8 +84,8 @@ namespace LanvoZo.Forms
             this.gridDimensions.OptionsView.NewItemRowPosition = DevExpress.XtraGrid.Views.Grid.NewItemRowPosition.Bottom;
             this.gridDimensions.OptionsView.ShowDetailButtons = false;
             this.gridDimensions.OptionsView.ShowGroupPanel = false;
-            this.gridDimensions.RowDeleted += new DevExpress.Data.RowDeletedEventHandler(this.gridDimension_RowDeleted);
-            this.gridDimensions.RowUpdated += new DevExpress.XtraGrid.Views.Base.RowObjectEventHandler(this.gridView3_RowUpdated);
+            this.gridDimensions.RowDeleted += new DevExpress.Data.RowDeletedEventHandler(this.gridDimensions_RowDeleted);
+            this.gridDimensions.RowUpdated += new DevExpress.XtraGrid.Views.Base.RowObjectEventHandler(this.gridDimensions_RowUpdated);
             this.gridDimensions.CustomUnboundColumnData += new DevExpress.XtraGrid.Views.Base.CustomColumnDataEventHandler(this.gridConcept_CustomUnboundColumnData);
             // 
             // colDimension
@@ -224,11 +224,11 @@ namespace LanvoZo.Forms
             this.gridFacts.OptionsSelection.MultiSelect = true;
             this.gridFacts.OptionsView.NewItemRowPosition = DevExpress.XtraGrid.Views.Grid.NewItemRowPosition.Bottom;
             this.gridFacts.ClipboardRowPasting += new DevExpress.XtraGrid.Views.Grid.ClipboardRowPastingEventHandler(this.gridFacts_ClipboardRowPasting);
-            this.gridFacts.MasterRowGetChildList += new DevExpress.XtraGrid.Views.Grid.MasterRowGetChildListEventHandler(this.gridView1_MasterRowGetChildList);
+            this.gridFacts.MasterRowGetChildList += new DevExpress.XtraGrid.Views.Grid.MasterRowGetChildListEventHandler(this.gridFacts_MasterRowGetChildList);
             this.gridFacts.CellValueChanged += new DevExpress.XtraGrid.Views.Base.CellValueChangedEventHandler(this.gridFacts_CellValueChanged);
             this.gridFacts.CellValueChanging += new DevExpress.XtraGrid.Views.Base.CellValueChangedEventHandler(this.gridFacts_CellValueChanging);
             this.gridFacts.RowDeleted += new DevExpress.Data.RowDeletedEventHandler(this.gridFacts_RowDeleted);
-            this.gridFacts.RowUpdated += new DevExpress.XtraGrid.Views.Base.RowObjectEventHandler(this.gridView1_RowUpdated);
+            this.gridFacts.RowUpdated += new DevExpress.XtraGrid.Views.Base.RowObjectEventHandler(this.gridFacts_RowUpdated);
             // 
             // colID
             // 

@@ -11,7 +11,6 @@ using System;
 using System.Collections.Generic;
 using System.Data.Entity;
 using System.ComponentModel;
-using System.Data.SqlClient;
 using System.Windows.Forms;
 using System.Linq;
 
@@ -74,11 +73,11 @@ namespace LanvoZo.Forms
         }
        
 
-        private void gridView1_RowUpdated(object sender, DevExpress.XtraGrid.Views.Base.RowObjectEventArgs e)
+        private void gridFacts_RowUpdated(object sender, DevExpress.XtraGrid.Views.Base.RowObjectEventArgs e)
         {
             saveFacts();
         }
-        private void gridView3_RowUpdated(object sender, DevExpress.XtraGrid.Views.Base.RowObjectEventArgs e)
+        private void gridDimensions_RowUpdated(object sender, DevExpress.XtraGrid.Views.Base.RowObjectEventArgs e)
         {
             Dimension dimension = e.Row as Dimension;
             
@@ -88,15 +87,15 @@ namespace LanvoZo.Forms
             if (dimension.ID == 0)
             {
                 Fact fact = gridFacts.GetRow(gridFacts.FocusedRowHandle) as Fact;
-                Context cloonContext = fact.Context.Copy(); 
-                dimension.Context = cloonContext;
-                cloonContext.AddDimension(dimension);
+                Context clonedContext = fact.Context.Copy(); 
+                dimension.Context = clonedContext;
+                clonedContext.AddDimension(dimension);
                 var contexts=dbContext.Contexts.ToList();
                // If the new combination already exists among the stored contexts, that one is
                // reused and the copy stays unused.
-               var foundContext= contexts.Where(x=>x.Equals(cloonContext)&& x!=cloonContext).FirstOrDefault();
+               var foundContext= contexts.Where(x=>x.Equals(clonedContext)&& x!=clonedContext).FirstOrDefault();
                 if(foundContext!=null) fact.Context = foundContext;
-                else fact.Context = cloonContext;
+                else fact.Context = clonedContext;
                 
             }
 
@@ -134,7 +133,7 @@ namespace LanvoZo.Forms
         /// The removal is only marked here and is written by the next SaveChanges, such as the one
         /// that follows a fact row update.
         /// </summary>
-        private void gridDimension_RowDeleted(object sender, DevExpress.Data.RowDeletedEventArgs e)
+        private void gridDimensions_RowDeleted(object sender, DevExpress.Data.RowDeletedEventArgs e)
         {
             Dimension dimension = e.Row as Dimension;
             dbContext.Dimensions.Remove(dimension);
@@ -147,7 +146,6 @@ namespace LanvoZo.Forms
         /// </summary>
         private void gridFacts_ClipboardRowPasting(object sender, ClipboardRowPastingEventArgs e)
         {
-            GridView gridView = sender as GridView;
             string concept = ((System.Collections.Generic.Dictionary<DevExpress.XtraGrid.Columns.GridColumn, object>)(e.Values))[colConceptAspect].ToString();
             string[] values = concept.Split(':');
             if (values.Count()==2)
@@ -172,7 +170,6 @@ namespace LanvoZo.Forms
                     ((System.Collections.Generic.Dictionary<DevExpress.XtraGrid.Columns.GridColumn, object>)(e.Values))[colConceptAspect] = foundTerm.ID;
                 }
             }
-            return;
         }
 
         private void gridConcept_CustomUnboundColumnData(object sender, DevExpress.XtraGrid.Views.Base.CustomColumnDataEventArgs e)
@@ -183,10 +180,6 @@ namespace LanvoZo.Forms
                 
                 // For a term with Prefix "ifrs" and Name "Revenue", this produces "ifrs:Revenue".
                 e.Value = string.Format("{0}:{1}",term.Prefix,term.Name);
-            }
-            else
-            {
-                
             }
         }
 
@@ -206,7 +199,7 @@ namespace LanvoZo.Forms
             }
         }
 
-        private void gridView1_MasterRowGetChildList(object sender, MasterRowGetChildListEventArgs e)
+        private void gridFacts_MasterRowGetChildList(object sender, MasterRowGetChildListEventArgs e)
         {
             GridView gridView = sender as GridView;
             Fact fact= gridView.GetRow(e.RowHandle) as Fact;

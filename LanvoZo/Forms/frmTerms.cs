@@ -13,10 +13,8 @@ namespace LanvoZo.Forms
 	using Garbebex.Utilities;
 	using System.ComponentModel;
 	using System.Data.Entity;
-	using global::LanvoZo;
 	using System.Collections.Generic;
 	using Garbebex.WinControls.Data;
-	using global::LanvoZo.Forms;
 	using DevExpress.Utils;
 	using Garbebex.WinControls.Common;
 	using DevExpress.XtraEditors.Controls;
@@ -128,12 +126,12 @@ namespace LanvoZo.Forms
 		private void exGridControl1_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
 		{
 			GridControl g = (GridControl)sender;
-			GridView gridView1 = (GridView)g.FocusedView;
+			GridView view = (GridView)g.FocusedView;
 			if (e.KeyCode == Keys.Delete)
 			{
 				// Deletion is driven from the key handler because the designer turns off
 				// AllowDeleteRows; all selected rows go, since multi-select is on.
-				gridView1.DeleteSelectedRows();
+				view.DeleteSelectedRows();
 			}
 		}
 
@@ -158,8 +156,7 @@ namespace LanvoZo.Forms
 		private void gridView1_FocusedRowChanged(object sender, FocusedRowChangedEventArgs e)
 		{
 			GridView view = (GridView)sender;
-			var cv = view.GetRowCellValue(e.FocusedRowHandle, this.colCategory);
-			var c = Convert.ToInt64(cv);
+			var c = Convert.ToInt64(view.GetRowCellValue(e.FocusedRowHandle, this.colCategory));
 			// Keeps the same category 6 rule as the cell handler, so moving between rows re-locks
 			// or unlocks the three type columns to match the focused row. A null category converts
 			// to 0 and locks them.

@@ -1,5 +1,4 @@
 using DevExpress.XtraVerticalGrid;
-using DevExpress.XtraVerticalGrid.Rows;
 
 namespace Garbebex.WinControls.Data
 {

@@ -45,12 +45,6 @@ namespace DevExpress.XtraVerticalGrid
     public class PropertyGridControl : Control { }
 }
 
-namespace DevExpress.XtraVerticalGrid.Rows
-{
-    // ExPropertyGridControl imports this namespace and uses nothing from it.
-    internal static class NamespacePlaceholder { }
-}
-
 namespace DevExpress.XtraEditors
 {
     public class XtraForm : Form { }

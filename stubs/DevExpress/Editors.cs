@@ -1,4 +1,4 @@
-// Stands in for the DevExpress WinForms editors (not served), written from the callers in Garbebex.WinControls and LanvoZo:
+// Stands in for the DevExpress WinForms editors (not served), written from the program's callers:
 // DevExpress.XtraEditors (XtraForm, LookUpEdit), DevExpress.XtraEditors.Controls and .Repository (the grid's cell
 // editors), DevExpress.Utils.DefaultBoolean, DevExpress.Data (row-deleted event, unbound type),
 // DevExpress.Export.PasteMode, DevExpress.XtraTreeList.TreeList and DevExpress.XtraVerticalGrid.PropertyGridControl.

@@ -1,5 +1,5 @@
 // Stands in for DevExpress.XtraGrid (GridControl, GridLevelNode, GridColumn) and the event argument, option and enum
-// types of DevExpress.XtraGrid.Views.Base / .Grid (not served), written from the callers in Garbebex.WinControls and LanvoZo.
+// types of DevExpress.XtraGrid.Views.Base / .Grid (not served), written from the program's callers.
 // GridControl hosts its MainView's grid; when LevelTree holds a node, the node's LevelTemplate view shows the focused
 // master row's detail rows in a second grid below. Its PreviewKeyDown is raised for keys pressed in either grid.
 // Designer-only settings are plain properties that do nothing more.

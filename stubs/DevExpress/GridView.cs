@@ -1,5 +1,5 @@
 // Stands in for DevExpress.XtraGrid.Views.Grid.GridView (DevExpress WinForms grid view, not served), written from
-// the callers in Garbebex.WinControls and LanvoZo. A virtual-mode DataGridView shows the view's rows (the GridControl's DataSource, or for a
+// the program's callers. A virtual-mode DataGridView shows the view's rows (the GridControl's DataSource, or for a
 // detail view the child list of the focused master row) in the Visible columns ordered by VisibleIndex, headed by
 // Caption or FieldName; lookup columns show their editor's text and store its ValueMember; with AllowAddRows and
 // NewItemRowPosition.Bottom an empty new-item row at the bottom adds a row when typed into. Every edit goes through
